@@ -283,7 +283,8 @@ namespace BeltaRex
     public enum DebugType
     {
         DEBUG,
-        STATUS
+        STATUS,
+        Log
     }
 
 
@@ -313,6 +314,13 @@ namespace BeltaRex
         [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.ByValArray, SizeConst = 64)]
         public char[] Description;
         public System.IntPtr ftHandle;
+    }
+
+    public enum FT_STATUS
+    {
+        FT_OK = 0,
+        FT_DEVICE_NOT_OPENED = 3,
+        FT_FAILED_TO_WRITE_DEVICE = 10
     }
 
 

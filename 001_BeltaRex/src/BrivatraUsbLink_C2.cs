@@ -20,7 +20,7 @@ namespace BeltaRex
               
         private static StmTestParameters objUsbTestParams = null;
 
-        private static UsbK objUsbK = null;
+        internal static UsbK objUsbK = null;
         private static WINUSB_PIPE_INFORMATION pipeInfoRead;
         private static KLST_DEVINFO_HANDLE deviceInfo;
         private DebugLogger m_DebugLog = null;

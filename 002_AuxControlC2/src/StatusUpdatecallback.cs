@@ -1,0 +1,4 @@
+namespace AuxControl_C2
+{
+    public delegate void StatusUpdatecallback(string status_update);
+}
