@@ -840,7 +840,7 @@ namespace AuxControl_C2
             {
                 if (m_SerialPort.IsOpen == true)
                 {
-                    m_SerialPort.ReadExisting();
+                    m_SerialPort.DiscardInBuffer();
                     int i = 0;
                     String[] strTemp = WriteData.Split(' ');
                     List<byte> bytearr = new List<byte>();
@@ -1125,7 +1125,7 @@ namespace AuxControl_C2
             {
                 if ((AUXLevel >= LevelArray2[i]) && (AUXLevel < LevelArray2[i + 1]))
                 {
-                    iCorrectLevel = LevelArray2[i];
+                    iCorrectLevel = LevelArray[i];
                 }
             }
 
