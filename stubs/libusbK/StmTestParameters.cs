@@ -4,12 +4,9 @@ namespace libusbK.Examples
 {
     public class StmTestParameters
     {
-        public int Vid;
-        public int Pid;
-        public int AltInterfaceId;
+        private readonly int m_Vid;
+        private readonly int m_Pid;
         public int PipeId;
-        public int MaxTransfersTotal;
-        public string LogFilename;
         public int TransferBufferSize;
         public int MaxPendingTransfers;
         public int MaxPendingIO;
@@ -17,12 +14,9 @@ namespace libusbK.Examples
         public StmTestParameters(int vid, int pid, int altInterfaceId, int pipeId, int maxTransfersTotal, string logFilename,
             int transferBufferSize, int maxPendingTransfers, int maxPendingIO)
         {
-            Vid = vid;
-            Pid = pid;
-            AltInterfaceId = altInterfaceId;
+            m_Vid = vid;
+            m_Pid = pid;
             PipeId = pipeId;
-            MaxTransfersTotal = maxTransfersTotal;
-            LogFilename = logFilename;
             TransferBufferSize = transferBufferSize;
             MaxPendingTransfers = maxPendingTransfers;
             MaxPendingIO = maxPendingIO;
@@ -37,7 +31,7 @@ namespace libusbK.Examples
             KLST_DEVINFO_HANDLE deviceInfo;
             while (lst.MoveNext(out deviceInfo))
             {
-                if (deviceInfo.Common.Vid == Vid && deviceInfo.Common.Pid == Pid)
+                if (deviceInfo.Common.Vid == m_Vid && deviceInfo.Common.Pid == m_Pid)
                 {
                     usb = new UsbK(deviceInfo);
                     break;
