@@ -6,7 +6,7 @@ namespace BeltaRex
     public class DebugLogger
     {
         private static readonly object m_LogLock = new object();
-        public static readonly string m_strLogFile = Path.Combine(Path.GetDirectoryName(typeof(DebugLogger).Assembly.Location), "BeltaRexDebugLog.txt");
+        private static readonly string m_strLogFile = Path.Combine(Path.GetDirectoryName(typeof(DebugLogger).Assembly.Location), "BeltaRexDebugLog.txt");
 
         public void WriteToDebugLogger(DebugType type, string message, Exception ex)
         {
