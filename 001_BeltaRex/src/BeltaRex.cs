@@ -353,7 +353,7 @@ namespace BeltaRex
         PktError,
         CableReset = 6, 
         HardReset = 5,      
-        NONE,
+        NONE = 7,
     }
 
     public enum HardwareSelect
@@ -924,7 +924,7 @@ namespace BeltaRex
         SET_SRC_CAP = 0XF0,
         SEND_REQUEST_PKT = 0xDC,
         INIT_PR_SWAP = 0xDB,
-        NONE = 0xDC
+        NONE = 0x00
     }
 
     public enum UUT_IsSupported

@@ -2257,17 +2257,20 @@ namespace BeltaRex
                             UInt32 VoltageVal = (pdoList[1] >> 8) & 0xfff;
                             double dVoltageVal = VoltageVal * 0.01;
                             StrPDO = "Voltage at Connector :" + dVoltageVal.ToString() + " V";
-                            PDOobj.ElementList.Add(new PDOElement(PDOEnum.Charger_Case_Temp, (uint)VoltageVal, (double)dVoltageVal, StrPDO));
+                            PDOobj.ElementList.Add(new PDOElement(PDOEnum.Voltage, (uint)VoltageVal, (double)dVoltageVal, StrPDO));
                             PDOLst.Add(PDOobj);
                         }
                     }
                     else
                     {
+                        PDOobjVendor.PdoRawData = (uint)pdoList[0];
+                        PDOobjVendor.PdoDesc = "Answer_Voltage_at_Connector_NACK";
+                        PDOLst.Add(PDOobjVendor);
                         PDOData PDOobj = new PDOData("Answer_Voltage_at_Connector_NACK");
-                        for (int i = 0; i < pdoList.Count; i++)
+                        for (int i = 1; i < pdoList.Count; i++)
                         {
                             PDOobj = new PDOData(VDM_CMD_Type.NACK.ToString());
-                            PDOobj.PdoRawData = (uint)pdoList[0];
+                            PDOobj.PdoRawData = (uint)pdoList[i];
                             PDOLst.Add(PDOobj);
                         }
                     }
@@ -2512,7 +2515,7 @@ namespace BeltaRex
                 {
                     UInt32 maxPwr = (UInt32)pdoList[23];
                     UInt32 ratePDP = (maxPwr) & 0x7F;
-                    UInt32 apdo = (Source_Input >> 7) & 0x1;
+                    UInt32 apdo = (maxPwr >> 7) & 0x1;
 
                     String strratedPDp = "Source rated_PDP:(" + ratePDP.ToString() + ")";
 
@@ -2538,7 +2541,7 @@ namespace BeltaRex
                 string sOverLoadValuePercentage = "", sOverLoadPeroiod = "", sDutyCyclePercentage = "", sVbusDrop = "";
 
                 UInt32 OverLoadValuePercentage = (uipeak) & 0x1F;
-                double fOverLoadValuePercentage = (double)OverLoadValuePercentage * 0.1;
+                double fOverLoadValuePercentage = (double)OverLoadValuePercentage * 10;
                 if (OverLoadValuePercentage > 25)
                     fOverLoadValuePercentage = 250;
 
@@ -2548,7 +2551,7 @@ namespace BeltaRex
                 sOverLoadPeroiod = "OL_period(" + fOverLoadPeroiodSec.ToString("#0.###") + "s);";
 
                 UInt32 DutyCyclePercentage = (uipeak >> 11) & 0xF;
-                double fDutyCyclePercentage = (double)DutyCyclePercentage * 0.05;
+                double fDutyCyclePercentage = (double)DutyCyclePercentage * 5;
                 sDutyCyclePercentage = "DutyCycle%:(" + fDutyCyclePercentage.ToString("#0.##") + "%);";
 
                 UInt32 VbusDrop = (uipeak >> 15) & 0x1;
@@ -2639,7 +2642,6 @@ namespace BeltaRex
                         Bt_ele = new PDOElement(PDOEnum.Present_Battery_Input, (uint)Present_Btt_Input, (double)Present_Btt_Input, "");
                         Bt_ele.SubElementList.Add(new PDOElement(PDOEnum.Hot_Swap_Batteries, (uint)HotSwappable, (double)HotSwappable, strHotSwappable));
                         Bt_ele.SubElementList.Add(new PDOElement(PDOEnum.Fixed_Batteries, (uint)Fixed, (double)Fixed, strFixed));
-                        pdoObj.ElementList.Add(Bt_ele);
                     }
                     else
                         Bt_ele = new PDOElement(PDOEnum.Reserved, (uint)Reserved5, (double)Reserved5, "");
@@ -2772,13 +2774,13 @@ namespace BeltaRex
             {
                 pdoObj = new PDOData("");
                 UInt32 VenderID = (((UInt32)pdoList[1]) << 8 | pdoList[0]);
-                UInt32 ProductID = (((UInt32)pdoList[4]) << 8 | pdoList[3]);
+                UInt32 ProductID = (((UInt32)pdoList[3]) << 8 | pdoList[2]);
 
                 pdoObj.ElementList.Add(new PDOElement(PDOEnum.Vendor_ID, (uint)VenderID, (double)VenderID, ""));
                 pdoObj.ElementList.Add(new PDOElement(PDOEnum.Product_ID, (uint)ProductID, (double)ProductID, ""));
 
                 //Battery_Design_Capacity
-                UInt32 Battery_Design_Capacity = ((((UInt32)pdoList[6]) << 8 | pdoList[5]));
+                UInt32 Battery_Design_Capacity = ((((UInt32)pdoList[5]) << 8 | pdoList[4]));
                 double BATTerminal_Ref = (double)Battery_Design_Capacity * 0.1;
                 string StrBath_Des_Cap = "";
                 if (Battery_Design_Capacity == 0)
@@ -2790,7 +2792,7 @@ namespace BeltaRex
                 parent_ele.SubElementList.Add(new PDOElement(PDOEnum.Battery_Design_capacity, (uint)Battery_Design_Capacity, (double)BATTerminal_Ref, StrBath_Des_Cap));
                 pdoObj.ElementList.Add(parent_ele);
 
-                UInt32 Last_FullCharge_Capacity = ((((UInt32)pdoList[8]) << 8 | pdoList[7]));
+                UInt32 Last_FullCharge_Capacity = ((((UInt32)pdoList[7]) << 8 | pdoList[6]));
                 double BATTInternal_Ref = (double)Last_FullCharge_Capacity * 0.1;
                 string StrLast_FullCharge_Capacity = "";
                 if (Last_FullCharge_Capacity == 0)
@@ -2802,11 +2804,11 @@ namespace BeltaRex
                 parent_ele.SubElementList.Add(new PDOElement(PDOEnum.Battery_Last_FullCharge_capacity, (uint)Last_FullCharge_Capacity, (double)BATTInternal_Ref, StrLast_FullCharge_Capacity));
                 pdoObj.ElementList.Add(parent_ele);
 
-                UInt32 Battery_Type = (UInt32)pdoList[9];
+                UInt32 Battery_Type = (UInt32)pdoList[8];
                 UInt32 Batt_Type = Battery_Type & 0x1;
                 string StrBatt_Type = "";
 
-                if (Batt_Type == 0)
+                if (Batt_Type == 1)
                     StrBatt_Type += "Invalid battery ref";
 
                 pdoObj.ElementList.Add(new PDOElement(PDOEnum.Battery_Type, (uint)Battery_Type, (double)Battery_Type, StrBatt_Type));
@@ -2851,8 +2853,6 @@ namespace BeltaRex
                     parent_ele = new PDOElement(PDOEnum.Manufacturer_info_Ref, (uint)Manufacturer_info_Ref, (double)Manufacturer_info_Ref, struct_info_Ref);
                     parent_ele.SubElementList.Add(new PDOElement(PDOEnum.Fixed_Batteries, (uint)Fixed, (double)Fixed, ""));
                     parent_ele.SubElementList.Add(new PDOElement(PDOEnum.Hot_Swap_Batteries, (uint)HotSwappable, (double)HotSwappable, ""));
-
-                    pdoObj.ElementList.Add(parent_ele);
 
                 }
                 else
@@ -2986,7 +2986,7 @@ namespace BeltaRex
             try
             {
                 pdoObj = new PDOData("");
-                UInt32 OutputVoltage = (pdoList[0]);
+                UInt32 OutputVoltage = (((UInt32)pdoList[1]) << 8 | pdoList[0]);
                 double Out_Voltage = (OutputVoltage * 20) / 1000.0;
                 string StrOut_Voltage = "";
                 if (OutputVoltage == 0xFFFF)
@@ -2994,16 +2994,18 @@ namespace BeltaRex
 
                 PDOElement parent = new PDOElement(PDOEnum.Output_Voltage, (uint)OutputVoltage, (double)Out_Voltage, "");
                 parent.SubElementList.Add(new PDOElement(PDOEnum.Output_Voltage, (uint)OutputVoltage, (double)Out_Voltage, StrOut_Voltage));
+                pdoObj.ElementList.Add(parent);
 
-                UInt32 OutputmaxCurrent = pdoList[1];
+                UInt32 OutputmaxCurrent = pdoList[2];
                 double op_Current = (OutputmaxCurrent * 50) / 1000.0;
 
                 string StrOp_Current = "";
-                if (OutputmaxCurrent == 0xFFFF)
+                if (OutputmaxCurrent == 0xFF)
                     StrOp_Current = "Source Not support";
 
                 PDOElement current = new PDOElement(PDOEnum.Output_Current, (uint)OutputmaxCurrent, (double)op_Current, "");
                 current.SubElementList.Add(new PDOElement(PDOEnum.Output_Current, (uint)OutputmaxCurrent, (double)op_Current, StrOp_Current));
+                pdoObj.ElementList.Add(current);
 
                 UInt32 Real_Time_Flags = pdoList[3];
                 UInt32 TemperatureStatus = (Real_Time_Flags >> 1) & 0x3;

@@ -97,9 +97,11 @@ namespace BeltaRex
                         }
                     }
                 }
+                isValid = (ErrMsg == "");
             }
             catch (Exception e)
             {
+                ErrMsg += e.Message;
             }
             return isValid;
         }

@@ -605,12 +605,15 @@ namespace BeltaRex
                         strVal = "60ns - 70ns";
                         break;
                     case 8:
-                        strVal = "1000ns";
+                        strVal = "> 70ns";
                         break;
                     case 9:
-                        strVal = "2000ns";
+                        strVal = "1000ns";
                         break;
                     case 10:
+                        strVal = "2000ns";
+                        break;
+                    case 11:
                         strVal = "3000ns";
                         break;
                 }

@@ -20,7 +20,7 @@ namespace BeltaRex.Tests
             bytes.AddRange(new byte[] { 0x00, 0x00, 0x00, 0x00, 0x55 });
             var reader = new FWReader();
 
-            reader.UpdateMsgs(bytes);
+            Assert.True(reader.UpdateMsgs(bytes));
 
             Assert.Equal("", reader.ErrMsg);
             Assert.Equal(2, reader.MsgList.Count);
@@ -42,13 +42,15 @@ namespace BeltaRex.Tests
         [Fact]
         public void ResetsAreKeptAndCutRecordsAreReported()
         {
-            // a hard reset has no header, yet it is a message; an empty SOP record is not
+            // a hard reset has no header, yet it is a message; an empty SOP record is not; a cable reset keeps its status
             var reader = new FWReader();
-            reader.UpdateMsgs(new List<byte> { 0x14, 0x05, 0x00, 0x00, 1, 0, 0, 0, 2, 0, 0, 0, 0x14, 0x00, 0x00, 0x00, 1, 0, 0, 0, 2, 0, 0, 0 });
-            Assert.Equal(new[] { SOP_TYPE.HARD_RESET }, reader.MsgList.ConvertAll(m => m.sopType).ToArray());
+            reader.UpdateMsgs(new List<byte> { 0x14, 0x05, 0x00, 0x00, 1, 0, 0, 0, 2, 0, 0, 0, 0x14, 0x00, 0x00, 0x00, 1, 0, 0, 0, 2, 0, 0, 0,
+                0x14, 0x36, 0x00, 0x00, 1, 0, 0, 0, 2, 0, 0, 0 });
+            Assert.Equal(new[] { SOP_TYPE.HARD_RESET, SOP_TYPE.CABLE_RESET }, reader.MsgList.ConvertAll(m => m.sopType).ToArray());
+            Assert.NotEqual(FwMsgStatus.NONE, reader.MsgList[1].MsgStatus);
 
             var cut = new FWReader();
-            cut.UpdateMsgs(new List<byte>(CapturedSourceCap).GetRange(0, 10));
+            Assert.False(cut.UpdateMsgs(new List<byte>(CapturedSourceCap).GetRange(0, 10)));
             Assert.Equal("Insufficient data payload. Index = 0", cut.ErrMsg);
             Assert.Empty(cut.MsgList);
         }

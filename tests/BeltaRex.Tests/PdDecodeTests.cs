@@ -18,6 +18,12 @@ namespace BeltaRex.Tests
             return UsbPDHelper.GetPdoDataListRev3(UsbPDHelper.GetHeaderDetails(header, SOP_TYPE.SOP), SOP_TYPE.SOP, Bytes(objects));
         }
 
+        // the data block of an extended message, behind its extended header
+        private static PDOData DecodeExtended(uint header, params byte[] payload)
+        {
+            return UsbPDHelper.GetPdoDataListRev3(UsbPDHelper.GetHeaderDetails(header, SOP_TYPE.SOP), SOP_TYPE.SOP, payload.ToList())[1];
+        }
+
         [Fact]
         public void Pd3SourceCapabilitiesHeaderIsDecoded()
         {
@@ -109,6 +115,32 @@ namespace BeltaRex.Tests
 
             // an extended header with no bytes behind it decodes to nothing
             Assert.Empty(UsbPDHelper.GetPdoDataListRev3(hdr, SOP_TYPE.SOP, new List<byte>()));
+        }
+
+        [Fact]
+        public void ExtendedDataBlocksAreDecodedFieldByField()
+        {
+            // Battery_Capabilities, 9 bytes: VID 0x1234, PID 0x5678, design 50 Wh, last full charge 45 Wh, valid reference
+            PDOData battery = DecodeExtended(0xB1A5, 0x09, 0x80, 0x34, 0x12, 0x78, 0x56, 0xF4, 0x01, 0xC2, 0x01, 0x00);
+            Assert.Equal(0x5678u, battery.GetPDOElement(PDOEnum.Product_ID).ParamValue);
+            Assert.Equal(50.0, battery.GetPDOElement(PDOEnum.Battery_Design_capacity).DecValue, 3);
+            Assert.Equal(45.0, battery.GetPDOElement(PDOEnum.Battery_Last_FullCharge_capacity).DecValue, 3);
+            Assert.Contains(battery.ElementList, e => e.PdoType == PDOEnum.Battery_Type);
+
+            // PPS_Status, 4 bytes: 9 V (450 x 20 mV), 2 A (40 x 50 mA), normal temperature
+            PDOData pps = DecodeExtended(0xA1AC, 0x04, 0x80, 0xC2, 0x01, 0x28, 0x02);
+            Assert.Equal(9.0, pps.GetPDOElement(PDOEnum.Output_Voltage).DecValue, 3);
+            Assert.Equal(2.0, pps.GetPDOElement(PDOEnum.Output_Current).DecValue, 3);
+            Assert.Equal("Normal", pps.GetPDOElement(PDOEnum.Temperature).GetPDOSub_Element(PDOEnum.Temperature).Desc);
+
+            // Source_Capabilities_Extended, 24 bytes: peak current 1 is a 100 % overload (10 x 10 %) at a 25 % duty cycle (5 x 5 %)
+            var sourceCapExtended = new List<byte> { 0x18, 0x80 };
+            sourceCapExtended.AddRange(new byte[24]);
+            sourceCapExtended[2 + 14] = 0x8A;
+            sourceCapExtended[2 + 15] = 0x2A;
+            PDOElement peak = DecodeExtended(0xF1A1, sourceCapExtended.ToArray()).GetPDOElement(PDOEnum.Peak_Current);
+            Assert.Equal("OL_percent(100%);", peak.GetPDOSub_Element(PDOEnum.Overload_percent).Desc);
+            Assert.Equal("DutyCycle%:(25%);", peak.GetPDOSub_Element(PDOEnum.Duty_Cycle).Desc);
         }
 
         [Fact]
