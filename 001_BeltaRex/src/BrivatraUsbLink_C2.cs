@@ -213,6 +213,12 @@ namespace BeltaRex
             bool retValue = false;
             try
             {
+                if (stmWrite != null)
+                    stmWrite.Stop(5);
+                if (stmRead != null)
+                    stmRead.Stop(5);
+                if (objUsbK != null)
+                    objUsbK.Free();
                 objUsbTestParams = new StmTestParameters(0x227f, 3, 00, 0x81, 1024, null, -1, 4, 64);
                 objUsbTestParams.PipeId = objUsbTestParams.PipeId | 0x80;
                 WINUSB_PIPE_INFORMATION tmpPipeInfo;
@@ -289,7 +295,17 @@ namespace BeltaRex
                 Setup.Index = interfaceNumber;
                 Setup.Length = TestSize;
 
-                retValue = usb.ControlTransfer(Setup, Marshal.UnsafeAddrOfPinnedArrayElement(dataBuffer, 0), 64, out byteCount, IntPtr.Zero);                
+                byte[] transferData = new byte[TestSize];
+                Array.Copy(dataBuffer, transferData, Math.Min(dataBuffer.Length, TestSize));
+                GCHandle hTransferData = GCHandle.Alloc(transferData, GCHandleType.Pinned);
+                try
+                {
+                    retValue = usb.ControlTransfer(Setup, hTransferData.AddrOfPinnedObject(), TestSize, out byteCount, IntPtr.Zero);
+                }
+                finally
+                {
+                    hTransferData.Free();
+                }
             }
 
             catch (Exception)
@@ -378,7 +394,7 @@ namespace BeltaRex
                     buffer = new byte[513];
                     if (IsPortOpen)
                     {
-                        stmRead.Read(buffer, 0, buffer.Length);                        
+                        retValue = stmRead.Read(buffer, 0, buffer.Length) > 0;
                     }
                 }                
                 

@@ -158,6 +158,7 @@ namespace BeltaRex
                 if (ftStatus != FT_STATUS.FT_OK)
                 {
                     Cleanup_libMPSSE();
+                    return ftStatus;
                 }
                 ftStatus = Flash_8K_1K(ftHandle);
                 Thread.Sleep(10);
@@ -171,9 +172,11 @@ namespace BeltaRex
                     ftStatus = FlashErase(ftHandle);
                     int index = 0;
                     TestAddress = 0;
-                    FlashWrite(ftHandle, 0, 0x02);
+                    FT_STATUS writeStatus = FlashWrite(ftHandle, 0, 0x02);
                     Thread.Sleep(100);
                     ftStatus = SPI_CloseChannel(ftHandle);
+                    if (writeStatus != FT_STATUS.FT_OK)
+                        ftStatus = writeStatus;
                 }
                 else
                 {
@@ -184,6 +187,7 @@ namespace BeltaRex
                     if (ftStatus != FT_STATUS.FT_OK)
                     {
                         Cleanup_libMPSSE();
+                        return ftStatus;
                     }
                     ftStatus = Flash_8K_1K(ftHandle);
                     Thread.Sleep(10);
@@ -194,9 +198,11 @@ namespace BeltaRex
                         ftStatus = FlashErase(ftHandle);
                         int index = 0;
                         TestAddress = 0;
-                        FlashWrite(ftHandle, 0, 0x02);
+                        FT_STATUS writeStatus = FlashWrite(ftHandle, 0, 0x02);
                         Thread.Sleep(100);
                         ftStatus = SPI_CloseChannel(ftHandle);
+                        if (writeStatus != FT_STATUS.FT_OK)
+                            ftStatus = writeStatus;
 
                     }
                     else
@@ -358,7 +364,7 @@ namespace BeltaRex
                         break;
                 }
                 // Write status register
-                ftStatus = SPI_Write(fthandle, ref chkbytedata[0], 1, ref tmpBytes, 0x06);
+                ftStatus = SPI_Write(fthandle, ref chkbytedata[0], 2, ref tmpBytes, 0x06);
 
                 // To Check Protection(Block and TB) bits
                 while (true)
@@ -424,6 +430,13 @@ namespace BeltaRex
                     Thread.Sleep(1);
                     status = false;
                     ftStatus = SPI_IsBusy(fthandle, ref status);
+                    // Check Busy Bit
+                    while (true)
+                    {
+                        ftStatus = SPI_ReadWrite(fthandle, ref byChkByte[0], ref bytechck[0], 2, ref tmpBytes, 0x06);
+                        if ((byChkByte[1] & 0x01) == 0)
+                            break;
+                    }
                     ftStatus = SPI_Write(fthandle, ref byOutBuffer, 1, ref tmpBytes, 0x06);
                 }
             }
@@ -434,14 +447,16 @@ namespace BeltaRex
             return ftStatus;
         }
 
-        private void FlashWrite(uint fthandle, int Address, byte Command)
+        private FT_STATUS FlashWrite(uint fthandle, int Address, byte Command)
         {
+            FT_STATUS writeStatus = FT_STATUS.FT_FAILED_TO_WRITE_DEVICE;
             try
             {
                 FT_STATUS ftStatus = FT_STATUS.FT_OK;
                 byte[] data = new byte[260];
                 System.IO.FileStream fs_Write = new System.IO.FileStream(m_strFilename, System.IO.FileMode.Open, System.IO.FileAccess.Read);
                 byte[] FileData = new byte[fs_Write.Length + OVERHEAD_SIZE];
+                fs_Write.Close();
                 FileData = ReadFile(m_strFilename);
                 int total_write_toflash = FileData.Length;
                 int k = 0, j;
@@ -460,6 +475,8 @@ namespace BeltaRex
 
                             data[j] = FileData[k];
                         }
+                        for (; j < 260; j++)
+                            data[j] = 0xFF;
                         data[COMMAND_OFFSET] = Command;
                         data[ADDRESS_1_OFFSET] = (byte)((FlashAddress & 0xFF0000) >> 16);
                         data[ADDRESS_2_OFFSET] = (byte)((FlashAddress & 0xFF00) >> 8);
@@ -516,6 +533,7 @@ namespace BeltaRex
                     if (k == FileData.Length)
                     {
                         System.Console.WriteLine("Program Varifying Success");
+                        writeStatus = FT_STATUS.FT_OK;
                     }
                     else {
                         System.Console.WriteLine("Program written Failed");
@@ -527,6 +545,7 @@ namespace BeltaRex
             {
                 m_DebugLog.WriteToDebugLogger(DebugType.STATUS, "BeltaRex: FlashFPGA : FlashWrite() -> " , e);
             }
+            return writeStatus;
         }
 
         private void FlashRead(uint fthandle, int Address, uint ByteCount, byte Command)
@@ -606,9 +625,9 @@ namespace BeltaRex
                 }
 
             }
-            catch (Exception)
+            catch (Exception e)
             {
-
+                UsbPDHelper.m_DebugLog.WriteToDebugLogger(DebugType.STATUS, "BeltaRex: FlashFPGA : ReadFile() -> ", e);
             }
             return buffer;
         }

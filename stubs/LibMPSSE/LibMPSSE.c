@@ -2,10 +2,13 @@
  * Stand-in for FTDI's LibMPSSE.Dll (the MPSSE SPI library for the FTDI chip on the tester board) with
  * an emulated SPI NOR flash behind it: 4 MiB, erased to 0xFF, JEDEC ID 0x20 0xBA 0x16. One SPI channel.
  * Each SPI_Write or SPI_ReadWrite call is one chip-select cycle on the flash. Only the functions that
- * FlashFPGA calls are exported. It is not FTDI's library and drives no hardware.
+ * FlashFPGA calls are exported. As on a real chip, a page program keeps the flash busy for 2 ms, during
+ * which it answers only read status, and write status is carried out only with its data byte.
+ * It is not FTDI's library and drives no hardware.
  */
 #include <stdint.h>
 #include <string.h>
+#include <time.h>
 
 #define FT_OK 0
 #define FT_INVALID_HANDLE 1
@@ -13,9 +16,11 @@
 
 #define FLASH_SIZE (4u << 20)
 #define PAGE_SIZE 256u
+#define STATUS_WIP 0x01
 #define STATUS_WEL 0x02
 #define STATUS_PROTECT 0x1C
 #define CHANNEL_HANDLE 1u
+#define PAGE_PROGRAM_NS 2000000L
 
 typedef struct {
     uint32_t ClockRate;
@@ -39,6 +44,14 @@ static int flash_ready = 0;
 static uint8_t status = 0;
 static int channel_open = 0;
 static const uint8_t jedec_id[3] = { 0x20, 0xBA, 0x16 };
+static struct timespec busy_until;
+
+static int flash_busy(void)
+{
+    struct timespec now;
+    clock_gettime(CLOCK_MONOTONIC, &now);
+    return now.tv_sec < busy_until.tv_sec || (now.tv_sec == busy_until.tv_sec && now.tv_nsec < busy_until.tv_nsec);
+}
 
 static void flash_cycle(const uint8_t *out, uint8_t *in, uint32_t size)
 {
@@ -46,7 +59,7 @@ static void flash_cycle(const uint8_t *out, uint8_t *in, uint32_t size)
 
     if (in)
         memset(in, 0xFF, size);
-    if (size == 0)
+    if (size == 0 || (out[0] != 0x05 && flash_busy()))
         return;
     if (size >= 4)
         addr = ((uint32_t)out[1] << 16 | (uint32_t)out[2] << 8 | out[3]) % FLASH_SIZE;
@@ -58,7 +71,7 @@ static void flash_cycle(const uint8_t *out, uint8_t *in, uint32_t size)
         break;
     case 0x05: /* read status */
         for (i = 1; in && i < size; i++)
-            in[i] = status;
+            in[i] = status | (flash_busy() ? STATUS_WIP : 0);
         break;
     case 0x06: /* write enable */
         status |= STATUS_WEL;
@@ -66,9 +79,9 @@ static void flash_cycle(const uint8_t *out, uint8_t *in, uint32_t size)
     case 0x04: /* write disable */
         status &= ~STATUS_WEL;
         break;
-    case 0x01: /* write status: protect bits from the data byte, none when it is left out */
-        if (status & STATUS_WEL)
-            status = (size > 1 ? out[1] : 0) & STATUS_PROTECT;
+    case 0x01: /* write status: protect bits from the data byte, ignored when it is left out */
+        if ((status & STATUS_WEL) && size > 1)
+            status = out[1] & STATUS_PROTECT;
         break;
     case 0xC7: /* chip erase */
         if (status & STATUS_WEL) {
@@ -81,6 +94,12 @@ static void flash_cycle(const uint8_t *out, uint8_t *in, uint32_t size)
             for (i = 4; i < size; i++)
                 flash[(addr & ~(PAGE_SIZE - 1)) | ((addr + i - 4) & (PAGE_SIZE - 1))] &= out[i];
             status &= ~STATUS_WEL;
+            clock_gettime(CLOCK_MONOTONIC, &busy_until);
+            busy_until.tv_nsec += PAGE_PROGRAM_NS;
+            if (busy_until.tv_nsec >= 1000000000L) {
+                busy_until.tv_sec++;
+                busy_until.tv_nsec -= 1000000000L;
+            }
         }
         break;
     case 0x03: /* read */

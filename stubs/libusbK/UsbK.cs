@@ -28,12 +28,24 @@ namespace libusbK
 
     public class UsbK
     {
+        private bool m_IsFreed = false;
+
         public UsbK(KLST_DEVINFO_HANDLE DevInfo)
         {
         }
 
+        /// <summary>Releases the handle: later transfers on it fail</summary>
+        public bool Free()
+        {
+            m_IsFreed = true;
+            return true;
+        }
+
         public bool ControlTransfer(WINUSB_SETUP_PACKET SetupPacket, IntPtr Buffer, int BufferLength, out int LengthTransferred, IntPtr Overlapped)
         {
+            LengthTransferred = 0;
+            if (m_IsFreed)
+                return false;
             byte[] data = new byte[Math.Min(SetupPacket.Length, BufferLength)];
             if (data.Length > 0)
                 Marshal.Copy(Buffer, data, 0, data.Length);

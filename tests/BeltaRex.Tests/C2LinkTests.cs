@@ -52,6 +52,9 @@ namespace BeltaRex.Tests
             Assert.Equal(0xE1, C2ControllerDevice.LastSetup.Request);
             Assert.Equal((ushort)BM_TEST_TYPE.LOOP, C2ControllerDevice.LastSetup.Value);
             Assert.Equal(0x5A, C2ControllerDevice.LastControlData[0]);
+            // a buffer shorter than the 64-byte transfer goes out padded with zeros
+            Assert.True(BrivatraUsbLink_C2.CntrlTransfr(usb, 0, BM_TEST_TYPE.LOOP, new byte[] { 0x5A, 0x5B }));
+            Assert.Equal(new byte[62], C2ControllerDevice.LastControlData.Skip(2).ToArray());
         }
 
         [Fact]
