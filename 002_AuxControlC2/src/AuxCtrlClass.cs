@@ -17,7 +17,7 @@ namespace AuxControl_C2
         private CypressFx3 fx3 = new CypressFx3();
         private string ACK = "04 73 0C 7D";
         private string ACKDPR100 = "04 72 0C 7E";
-        private string NACK = "04 73 0B 7e";
+        private string NACK = "04 73 0B 7E";
         private string NACKDPR100 = "04 72 0B 7F";
         public string m_PortNum = "COM1";
         private int m_iLaneNo = 4;
@@ -295,7 +295,7 @@ namespace AuxControl_C2
             }
             catch (Exception)
             {
-                
+                iRetValue = -1;
             }
             return iRetValue;
         }
@@ -360,7 +360,7 @@ namespace AuxControl_C2
             }
             catch (Exception)
             {
-                
+                iRetValue = -1;
             }
             return iRetValue;
 
@@ -425,7 +425,7 @@ namespace AuxControl_C2
             }
             catch(Exception)
             {
-                
+                iRetValue = -1;
             }
             finally
             {
@@ -640,7 +640,8 @@ namespace AuxControl_C2
                 WriteData[2] = (byte)((address & 0xff00) >> 8);
                 WriteData[3] = (byte)((address & 0xff0000) >> 16);
                 WriteData[4] = data;
-                BeltaRex.BrivatraUsbLink_C2.Write_Blk(WriteData.ToArray());
+                if (!BeltaRex.BrivatraUsbLink_C2.Write_Blk(WriteData.ToArray()))
+                    return -1;
                 return 0;
             }
             else
@@ -666,12 +667,13 @@ namespace AuxControl_C2
                 for (int i = 0; i < data.Length; i++)
                     WriteData[5 + i + 1] = data[i];
 
-                BeltaRex.BrivatraUsbLink_C2.Write_Blk(WriteData.ToArray());
+                if (!BeltaRex.BrivatraUsbLink_C2.Write_Blk(WriteData.ToArray()))
+                    return -1;
 
             }
             catch (Exception ex)
             {
-                
+                return -1;
             }
             return 0;
         }
@@ -751,6 +753,8 @@ namespace AuxControl_C2
                 databuffer[9] = 0x00;
                 databuffer[10] = 0x00;
                 operationStatus = fx3.WriteSPI(0xDC, 0x00, 0x00, databuffer, databuffer.Length);
+                if (!operationStatus)
+                    iRetStatus = -1;
                 String strTime = "00 00";                
             }
             catch (Exception ex)
@@ -782,6 +786,8 @@ namespace AuxControl_C2
                 databuffer[9] = 0x00;
                 databuffer[10] = 0x00;
                 operationStatus = fx3.WriteSPI(0xDC, 0x00, 0x00, databuffer, databuffer.Length);
+                if (!operationStatus)
+                    iRetStatus = -1;
                 String strTime = "FF FF";
             }
             catch (Exception ex)
@@ -821,6 +827,8 @@ namespace AuxControl_C2
                     databuffer[8] = 0x01;
                 }
                 operationStatus = fx3.WriteSPI(0xDC, 0x00, 0x00, databuffer, databuffer.Length);
+                if (!operationStatus)
+                    iRetStatus = -1;
                 String strTime = iTime + "";
                 if (iTime <= 16)
                     strTime = "0" + iTime;
@@ -948,7 +956,7 @@ namespace AuxControl_C2
             if (dat.Trim() == ACK)
                 return 0;
             else
-                return 0;
+                return 1;
 
         }
 
@@ -1072,10 +1080,10 @@ namespace AuxControl_C2
             Thread.Sleep(8);
             String strStatus = BytesToString(ReadBytes());
           
-            if (strStatus.Trim() == NACK)
+            if (strStatus.Trim() == NACK || strStatus == "")
                 return -1;
 
-            if (int.Parse(strStatus.Split(' ')[3]) == 1)
+            if (Convert.ToInt32(strStatus.Split(' ')[3], 16) == 1)
             {
                 return 1;
             }
@@ -1098,7 +1106,7 @@ namespace AuxControl_C2
             LevelArray.Add(24);
             LevelArray.Add(32);
             LevelArray.Add(40);
-            LevelArray.Add(28);
+            LevelArray.Add(48);
             LevelArray.Add(64);
             LevelArray.Add(80);
             LevelArray.Add(96);
@@ -1128,6 +1136,8 @@ namespace AuxControl_C2
                     iCorrectLevel = LevelArray[i];
                 }
             }
+            if (iCorrectLevel == 1000)
+                return -1;
 
             String strLevel = string.Format("{0:x2}", iCorrectLevel);
             WriteComPort("05 73 34 " + strLevel); //Aux Amplitude

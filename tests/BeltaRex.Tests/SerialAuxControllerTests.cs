@@ -1,4 +1,5 @@
 using System.IO;
+using System.IO.Ports;
 using AuxControl_C2;
 using Xunit;
 
@@ -38,13 +39,17 @@ namespace BeltaRex.Tests
         [Fact]
         public void AuxLevelIsSentAsItsAmplitudeCodeAndSensitivityIsMeasured()
         {
-            // 500 mV lies between the 460 and 620 thresholds: the eighth amplitude code, 28
+            // 500 mV lies between the 460 and 620 thresholds: the eighth amplitude code, 48
             Assert.Equal(0, aux.SetAUXLevel(500));
-            Assert.Equal("05 73 34 1C 38", standIn.NextFrame());
+            Assert.Equal("05 73 34 30 24", standIn.NextFrame());
 
             Assert.Equal(1, aux.SensitivityTest(100));
             Assert.Equal("06 73 35 64 00 EE", standIn.NextFrame());
             Assert.Equal(0, aux.SensitivityTest(0));
+
+            // no reply comes on a port that is not open
+            AuxCtrlClass.m_SerialPort = new SerialPort();
+            Assert.Equal(-1, aux.SensitivityTest(100));
         }
 
         [Fact]
