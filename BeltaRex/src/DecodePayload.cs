@@ -24,7 +24,7 @@ namespace BeltaRex
                 {
                     for (int i = 0; i < pdoByteList.Count; i += 4)
                     {
-                        UInt32 uiListdata = (((UInt32)pdoByteList[i + 3]) << 24 | ((UInt32)pdoByteList[i + 2]) << 16 | ((UInt32)pdoByteList[i + 1]) << 8 | (((UInt32)pdoByteList[i + 0])));
+                        UInt32 uiListdata = (((UInt32)pdoByteList[i + 3]) << 24 | ((UInt32)pdoByteList[i + 2]) << 16 | ((UInt32)pdoByteList[i + 1]) << 8 | pdoByteList[i + 0]);
                         pdoList.Add(uiListdata);                        
                     }
                 }
@@ -85,7 +85,7 @@ namespace BeltaRex
                 { 
                     return PDOLst; 
                 }
-                UInt32 uiListdata = (UInt32)((((UInt32)pdoByteList[1]) << 8 | (((UInt32)pdoByteList[0]))) & 0xffff);
+                UInt32 uiListdata = (((UInt32)pdoByteList[1]) << 8 | pdoByteList[0]) & 0xffff;
                 //Get Extendedheader details
                 PDOData pdoExthdr = GetExtendedHeaderDetails(uiListdata);
                 PDOLst.Add(pdoExthdr);
@@ -161,7 +161,7 @@ namespace BeltaRex
                 UInt32 Chunk_Number = ((uiHeader >> 11) & 0xf);
                 UInt32 Chunked = ((uiHeader >> 15) & 0x1);
 
-                dataObj.PdoRawData = (uint)uiHeader;
+                dataObj.PdoRawData = uiHeader;
                 String strChunk = "";
                 String str1Chunk = "";
                 if (Chunked != 0)
@@ -177,10 +177,10 @@ namespace BeltaRex
 
                 string strChunkdesc = strChunk + " - " + Request_Chunk;
                 dataObj.PdoDesc = strChunkdesc;
-                dataObj.ElementList.Add(new PDOElement(PDOEnum.DataSize, (uint)DataSize, (double)DataSize, ""));
-                dataObj.ElementList.Add(new PDOElement(PDOEnum.Request_Chunk, (uint)Request_Chunk, (double)Request_Chunk, str1Chunk));
-                dataObj.ElementList.Add(new PDOElement(PDOEnum.Chunk_Number, (uint)Chunk_Number, (double)Chunk_Number, ""));
-                dataObj.ElementList.Add(new PDOElement(PDOEnum.Chunked, (uint)Chunked, (double)Chunked, strChunk));
+                dataObj.ElementList.Add(new PDOElement(PDOEnum.DataSize, DataSize, DataSize, ""));
+                dataObj.ElementList.Add(new PDOElement(PDOEnum.Request_Chunk, Request_Chunk, Request_Chunk, str1Chunk));
+                dataObj.ElementList.Add(new PDOElement(PDOEnum.Chunk_Number, Chunk_Number, Chunk_Number, ""));
+                dataObj.ElementList.Add(new PDOElement(PDOEnum.Chunked, Chunked, Chunked, strChunk));
             }
             catch (System.Exception x)
             {
@@ -202,7 +202,7 @@ namespace BeltaRex
                     UInt32 uiSupplyType = ((pdoList[i] >> 30) & 0x3);
 
                     PDOData PDOObj = new PDOData("");
-                    PDOObj.PdoRawData = (uint)pdoList[i];
+                    PDOObj.PdoRawData = pdoList[i];
                     /*****Check for Fixed Supply Type*****/
                     if (uiSupplyType == 0)
                     {
@@ -223,27 +223,27 @@ namespace BeltaRex
 
                         double Imax = (ImaxInmilliAmps * (10)) / 1000.0;
 
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Supply_Type, (uint)uiSupplyType, (double)uiSupplyType, ""));
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Dual_Role_Power, (uint)uiDualRolePwr, (double)uiDualRolePwr, ""));
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.USB_Suspend_Supported, (uint)uiUsbSspndSpported, (double)uiUsbSspndSpported, ""));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Supply_Type, uiSupplyType, uiSupplyType, ""));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Dual_Role_Power, uiDualRolePwr, uiDualRolePwr, ""));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.USB_Suspend_Supported, uiUsbSspndSpported, uiUsbSspndSpported, ""));
                         if (specRev == 2)
-                            PDOObj.ElementList.Add(new PDOElement(PDOEnum.Unconstrained_Power, (uint)uiUnconstrPwr, (double)uiUnconstrPwr, ""));
+                            PDOObj.ElementList.Add(new PDOElement(PDOEnum.Unconstrained_Power, uiUnconstrPwr, uiUnconstrPwr, ""));
                         else
-                            PDOObj.ElementList.Add(new PDOElement(PDOEnum.Externally_Powered, (uint)uiUnconstrPwr, (double)uiUnconstrPwr, ""));
+                            PDOObj.ElementList.Add(new PDOElement(PDOEnum.Externally_Powered, uiUnconstrPwr, uiUnconstrPwr, ""));
 
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.USB_Communications_Capable, (uint)uiUsbCommCapable, (double)uiUsbCommCapable, ""));
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Data_Role_Swap, (uint)uiDataRoleSwapSpported, (double)uiDataRoleSwapSpported, ""));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.USB_Communications_Capable, uiUsbCommCapable, uiUsbCommCapable, ""));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Data_Role_Swap, uiDataRoleSwapSpported, uiDataRoleSwapSpported, ""));
                         if (specRev == 2)
                         {
-                            PDOObj.ElementList.Add(new PDOElement(PDOEnum.Unchunked_Extended_Msg_Support, (uint)uiUnckUnkExtMsg, (double)uiUnckUnkExtMsg, ""));
-                            PDOObj.ElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)uiReserved22, (double)uiReserved22, ""));
+                            PDOObj.ElementList.Add(new PDOElement(PDOEnum.Unchunked_Extended_Msg_Support, uiUnckUnkExtMsg, uiUnckUnkExtMsg, ""));
+                            PDOObj.ElementList.Add(new PDOElement(PDOEnum.Reserved, uiReserved22, uiReserved22, ""));
                         }
                         else
-                            PDOObj.ElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)uiReserved23, (double)uiReserved23, ""));
+                            PDOObj.ElementList.Add(new PDOElement(PDOEnum.Reserved, uiReserved23, uiReserved23, ""));
 
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Peak_Current, (uint)peakCurr, (double)peakCurr, ""));
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Voltage, (uint)VoltageInmilliVlts, Voltage, "V"));
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Max_Current, (uint)ImaxInmilliAmps, Imax, "A"));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Peak_Current, peakCurr, peakCurr, ""));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Voltage, VoltageInmilliVlts, Voltage, "V"));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Max_Current, ImaxInmilliAmps, Imax, "A"));
 
                         PDOObj.PdoDesc = "FS: " + Voltage.ToString("#.##") + "V " + Imax.ToString("#.##") + "A";
                     }
@@ -259,10 +259,10 @@ namespace BeltaRex
 
                         double PowerInWatts = Power * 0.25;
 
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Supply_Type, (uint)uiSupplyType, 0, ""));
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Max_Voltage, (uint)VoltageInmilliVlts, Voltage, "V"));
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Min_Voltage, (uint)Min_Voltage, Volt_MinVoltage, "V"));
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Max_Power, (uint)Power, PowerInWatts, "W"));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Supply_Type, uiSupplyType, 0, ""));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Max_Voltage, VoltageInmilliVlts, Voltage, "V"));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Min_Voltage, Min_Voltage, Volt_MinVoltage, "V"));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Max_Power, Power, PowerInWatts, "W"));
                         PDOObj.PdoDesc = "BS: (" + Volt_MinVoltage.ToString("#.##") + "~" + Voltage.ToString("#.##") + ")V " + PowerInWatts.ToString("#.###") + "W";
                     }
                     else if (uiSupplyType == 2)//Check for Variable Supply
@@ -277,10 +277,10 @@ namespace BeltaRex
 
                         double Imax_Amps = (Imax) * 0.01;
 
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Supply_Type, (uint)uiSupplyType, 0, ""));
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Max_Voltage, (uint)VoltageInmilliVlts, Voltage, "V"));
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Min_Voltage, (uint)Min_Voltage, Volt_MinVoltage, "V"));
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Max_Current, (uint)Imax, Imax_Amps, "A"));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Supply_Type, uiSupplyType, 0, ""));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Max_Voltage, VoltageInmilliVlts, Voltage, "V"));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Min_Voltage, Min_Voltage, Volt_MinVoltage, "V"));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Max_Current, Imax, Imax_Amps, "A"));
                         PDOObj.PdoDesc = "VS: (" + Volt_MinVoltage.ToString("#.##") + "~" + Voltage.ToString("#.##") + ")V " + Imax_Amps.ToString("#.##") + "A";
                     }
                     else if (uiSupplyType == 3)//PPS
@@ -289,7 +289,7 @@ namespace BeltaRex
                     }
                     else
                     {
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)PDOObj.PdoRawData, (double)0, ""));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Reserved, PDOObj.PdoRawData, 0, ""));
                         PDOObj.PdoDesc = "Reserved";
                     }
                     lstPdoData.Add(PDOObj);
@@ -310,7 +310,7 @@ namespace BeltaRex
                 UInt32 PPS = ((uiListdata >> 28) & 0x3);
                 if (PPS != 0)
                 {
-                    data.ElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)uiListdata, (double)0, ""));
+                    data.ElementList.Add(new PDOElement(PDOEnum.Reserved, uiListdata, 0, ""));
                     data.PdoDesc = "Reserved";
                 }
                 else
@@ -339,14 +339,14 @@ namespace BeltaRex
                     double maxCurr = MaxCurrentInmilliAmps * 0.05;
 
 
-                    data.ElementList.Add(new PDOElement(PDOEnum.Supply_Type, 3, (double)0, ""));
-                    data.ElementList.Add(new PDOElement(PDOEnum.Programmable_Power_Supply, (uint)Programmable_Power_Supply, (double)Programmable_Power_Supply, ""));
-                    data.ElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)Reserved3, (double)Reserved3, ""));
-                    data.ElementList.Add(new PDOElement(PDOEnum.Max_Voltage, (uint)MaxVoltageInmilliVlts, MaxVoltage, "V"));
-                    data.ElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)Reserved16, (double)Reserved16, ""));
-                    data.ElementList.Add(new PDOElement(PDOEnum.Min_Voltage, (uint)MinVoltageInmilliVlts, MinVoltage, "V"));
-                    data.ElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)Reserved8, (double)Reserved8, ""));
-                    data.ElementList.Add(new PDOElement(PDOEnum.Max_Current, (uint)MaxCurrentInmilliAmps, maxCurr, "A"));
+                    data.ElementList.Add(new PDOElement(PDOEnum.Supply_Type, 3, 0, ""));
+                    data.ElementList.Add(new PDOElement(PDOEnum.Programmable_Power_Supply, Programmable_Power_Supply, Programmable_Power_Supply, ""));
+                    data.ElementList.Add(new PDOElement(PDOEnum.Reserved, Reserved3, Reserved3, ""));
+                    data.ElementList.Add(new PDOElement(PDOEnum.Max_Voltage, MaxVoltageInmilliVlts, MaxVoltage, "V"));
+                    data.ElementList.Add(new PDOElement(PDOEnum.Reserved, Reserved16, Reserved16, ""));
+                    data.ElementList.Add(new PDOElement(PDOEnum.Min_Voltage, MinVoltageInmilliVlts, MinVoltage, "V"));
+                    data.ElementList.Add(new PDOElement(PDOEnum.Reserved, Reserved8, Reserved8, ""));
+                    data.ElementList.Add(new PDOElement(PDOEnum.Max_Current, MaxCurrentInmilliAmps, maxCurr, "A"));
 
                     data.PdoDesc = "PPS: (" + MinVoltage.ToString("#.##") + "~" + MaxVoltage.ToString("#.##") + ")V " + maxCurr.ToString("#.##") + "A";
                 }
@@ -373,7 +373,7 @@ namespace BeltaRex
 
                     /*****Check for Fixed Supply Type*****/
                     PDOData PDOObj = new PDOData("");
-                    PDOObj.PdoRawData = (uint)pdoList[i];
+                    PDOObj.PdoRawData = pdoList[i];
                     if (uiSupplyType == 0)
                     {
                         UInt32 uiDualRolePwr = ((pdoList[i] >> 29) & 0x1);
@@ -392,27 +392,27 @@ namespace BeltaRex
 
                         double OperationalCurrent = (ImaxInmilliAmps * 10) / 1000.0;
 
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Supply_Type, (uint)uiSupplyType, (double)uiSupplyType, ""));
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Dual_Role_Power, (uint)uiDualRolePwr, (double)uiDualRolePwr, ""));
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Higher_Capability, (uint)uiHigherCapability, (double)uiHigherCapability, ""));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Supply_Type, uiSupplyType, uiSupplyType, ""));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Dual_Role_Power, uiDualRolePwr, uiDualRolePwr, ""));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Higher_Capability, uiHigherCapability, uiHigherCapability, ""));
                         if (specRev == 2)
-                            PDOObj.ElementList.Add(new PDOElement(PDOEnum.Unconstrained_Power, (uint)uiUnconstrPwr, (double)uiUnconstrPwr, ""));
+                            PDOObj.ElementList.Add(new PDOElement(PDOEnum.Unconstrained_Power, uiUnconstrPwr, uiUnconstrPwr, ""));
                         else
-                            PDOObj.ElementList.Add(new PDOElement(PDOEnum.Externally_Powered, (uint)uiUnconstrPwr, (double)uiUnconstrPwr, ""));
+                            PDOObj.ElementList.Add(new PDOElement(PDOEnum.Externally_Powered, uiUnconstrPwr, uiUnconstrPwr, ""));
 
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.USB_Communications_Capable, (uint)uiUsbCommCapable, (double)uiUsbCommCapable, ""));
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Data_Role_Swap, (uint)uiDataRoleSwapSpported, (double)uiDataRoleSwapSpported, ""));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.USB_Communications_Capable, uiUsbCommCapable, uiUsbCommCapable, ""));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Data_Role_Swap, uiDataRoleSwapSpported, uiDataRoleSwapSpported, ""));
                         if (specRev == 2)
                         {
                             FRSwap swap = (FRSwap)FRswap;
-                            PDOObj.ElementList.Add(new PDOElement(PDOEnum.Fast_Role_Swap, (uint)FRswap, (double)FRswap, swap.ToString()));
-                            PDOObj.ElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)Reserved25, (double)Reserved25, ""));
+                            PDOObj.ElementList.Add(new PDOElement(PDOEnum.Fast_Role_Swap, FRswap, FRswap, swap.ToString()));
+                            PDOObj.ElementList.Add(new PDOElement(PDOEnum.Reserved, Reserved25, Reserved25, ""));
                         }
                         else
-                            PDOObj.ElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)Reserved27, (double)Reserved27, ""));
+                            PDOObj.ElementList.Add(new PDOElement(PDOEnum.Reserved, Reserved27, Reserved27, ""));
 
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Voltage, (uint)VoltageInmilliVlts, Voltage, "V"));
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Operational_Current, (uint)ImaxInmilliAmps, OperationalCurrent, "A"));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Voltage, VoltageInmilliVlts, Voltage, "V"));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Operational_Current, ImaxInmilliAmps, OperationalCurrent, "A"));
 
                         PDOObj.PdoDesc = "FS: " + Voltage.ToString("#.##") + "V " + OperationalCurrent.ToString("#.##") + "A";
                     }
@@ -428,10 +428,10 @@ namespace BeltaRex
 
                         double OpPowInWatts = OperationPower * 0.25;
 
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Supply_Type, (uint)uiSupplyType, (double)uiSupplyType, ""));
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Max_Voltage, (uint)VoltageInmilliVlts, Voltage, "V"));
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Min_Voltage, (uint)Min_Voltage, Volt_MinVoltage, "V"));
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Max_Power, (uint)OperationPower, OpPowInWatts, "W"));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Supply_Type, uiSupplyType, uiSupplyType, ""));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Max_Voltage, VoltageInmilliVlts, Voltage, "V"));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Min_Voltage, Min_Voltage, Volt_MinVoltage, "V"));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Max_Power, OperationPower, OpPowInWatts, "W"));
                         PDOObj.PdoDesc = "BS: (" + Volt_MinVoltage.ToString("#.##") + "~" + Voltage.ToString("#.##") + ")V " + OpPowInWatts.ToString("#.###") + "W";
                     }
                     else if (uiSupplyType == 2)//Check for Variable Supply
@@ -446,10 +446,10 @@ namespace BeltaRex
 
                         double OpCurrent = (OperationCurrent) * 0.01;
 
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Supply_Type, (uint)uiSupplyType, (double)uiSupplyType, ""));
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Max_Voltage, (uint)VoltageInmilliVlts, Voltage, "V"));
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Min_Voltage, (uint)Min_Voltage, Volt_MinVoltage, "V"));
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Operational_Current, (uint)OperationCurrent, OpCurrent, "A"));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Supply_Type, uiSupplyType, uiSupplyType, ""));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Max_Voltage, VoltageInmilliVlts, Voltage, "V"));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Min_Voltage, Min_Voltage, Volt_MinVoltage, "V"));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Operational_Current, OperationCurrent, OpCurrent, "A"));
                         PDOObj.PdoDesc = "VS: (" + Volt_MinVoltage.ToString("#.##") + "~" + Voltage.ToString("#.##") + ")V " + OpCurrent.ToString("#.##") + "A";
                     }
                     else if (uiSupplyType == 3)
@@ -478,20 +478,20 @@ namespace BeltaRex
                         double OperationalCurrent = OperationalCurrentInmilliAmps * 0.05;
 
 
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Supply_Type, (uint)uiSupplyType, (double)uiSupplyType, ""));
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Programmable_Power_Supply, (uint)Programmable_Power_Supply, (double)Programmable_Power_Supply, ""));
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)Reserved3, (double)Reserved3, ""));
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Max_Voltage, (uint)MaxVoltageInmilliVlts, MaxVoltage, "V"));
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)Reserved16, (double)Reserved16, ""));
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Min_Voltage, (uint)MinVoltageInmilliVlts, MinVoltage, "V"));
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)Reserved8, (double)Reserved8, ""));
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Operational_Current, (uint)OperationalCurrentInmilliAmps, OperationalCurrent, "A"));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Supply_Type, uiSupplyType, uiSupplyType, ""));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Programmable_Power_Supply, Programmable_Power_Supply, Programmable_Power_Supply, ""));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Reserved, Reserved3, Reserved3, ""));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Max_Voltage, MaxVoltageInmilliVlts, MaxVoltage, "V"));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Reserved, Reserved16, Reserved16, ""));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Min_Voltage, MinVoltageInmilliVlts, MinVoltage, "V"));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Reserved, Reserved8, Reserved8, ""));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Operational_Current, OperationalCurrentInmilliAmps, OperationalCurrent, "A"));
 
                         PDOObj.PdoDesc = "VS: (" + MinVoltage.ToString("#.##") + "~" + MaxVoltage.ToString("#.##") + ")V " + OperationalCurrent.ToString("#.##") + "A";
                     }
                     else
                     {
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)pdoList[i], (double)0, ""));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Reserved, pdoList[i], 0, ""));
                         PDOObj.PdoDesc = "Reserved";
                     }
                     lstPdoData.Add(PDOObj);
@@ -516,7 +516,7 @@ namespace BeltaRex
                 for (int i = 0; i < pdoList.Count; i++)
                 {
                     PDOData PDOObj = new PDOData("");
-                    PDOObj.PdoRawData = (uint)pdoList[i];
+                    PDOObj.PdoRawData = pdoList[i];
                     UInt32 objPos = (pdoList[i] >> 28) & 0x7;
 
                     //Get the Supply Type - corresponding to the obj position
@@ -556,27 +556,27 @@ namespace BeltaRex
                         double Current_Operational = (OperatingCurrentInmilliAmps * 10) / 1000.0;
                         double Cur = (MaxCurrentInmilliAmps * 10) / 1000.0;
 
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)Reserved31, (double)Reserved31, ""));
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Object_Position, (uint)objPos, (double)objPos, ""));
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Give_Back_Flag, (uint)GiveBackFlag, (double)GiveBackFlag, ""));
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Capability_Mismatch, (uint)CapabilityMismatch, (double)CapabilityMismatch, ""));
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.USB_Communications_Capable, (uint)USB_CommCapable, (double)USB_CommCapable, ""));
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.No_USB_Suspend, (uint)NoUSB_Suspend, (double)NoUSB_Suspend, ""));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Reserved, Reserved31, Reserved31, ""));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Object_Position, objPos, objPos, ""));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Give_Back_Flag, GiveBackFlag, GiveBackFlag, ""));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Capability_Mismatch, CapabilityMismatch, CapabilityMismatch, ""));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.USB_Communications_Capable, USB_CommCapable, USB_CommCapable, ""));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.No_USB_Suspend, NoUSB_Suspend, NoUSB_Suspend, ""));
 
                         if (specRev == 2)
                         {
-                            PDOObj.ElementList.Add(new PDOElement(PDOEnum.Unchunked_Extended_Msg_Support, (uint)UnchunkedExtMsg, (double)UnchunkedExtMsg, ""));
-                            PDOObj.ElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)reserved22, (double)reserved22, ""));
+                            PDOObj.ElementList.Add(new PDOElement(PDOEnum.Unchunked_Extended_Msg_Support, UnchunkedExtMsg, UnchunkedExtMsg, ""));
+                            PDOObj.ElementList.Add(new PDOElement(PDOEnum.Reserved, reserved22, reserved22, ""));
                         }
                         else
-                            PDOObj.ElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)reserved19, (double)reserved19, ""));
+                            PDOObj.ElementList.Add(new PDOElement(PDOEnum.Reserved, reserved19, reserved19, ""));
 
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Operational_Current, (uint)OperatingCurrentInmilliAmps, Current_Operational, "A"));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Operational_Current, OperatingCurrentInmilliAmps, Current_Operational, "A"));
 
                         if (GiveBackFlag == 0)
-                            PDOObj.ElementList.Add(new PDOElement(PDOEnum.Max_Current, (uint)MaxCurrentInmilliAmps, Cur, "A"));
+                            PDOObj.ElementList.Add(new PDOElement(PDOEnum.Max_Current, MaxCurrentInmilliAmps, Cur, "A"));
                         else
-                            PDOObj.ElementList.Add(new PDOElement(PDOEnum.Min_Current, (uint)MaxCurrentInmilliAmps, Cur, "A"));
+                            PDOObj.ElementList.Add(new PDOElement(PDOEnum.Min_Current, MaxCurrentInmilliAmps, Cur, "A"));
 
                         PDOObj.PdoDesc = "PDO#" + objPos.ToString() + "; Operational current = " + Current_Operational.ToString("#.##") + "A";
                     }
@@ -614,23 +614,23 @@ namespace BeltaRex
                         double Current_Operational = (OperatingCurrentInmilliAmps * 0.25);
                         double Cur = (MaxCurrentInmilliAmps * 0.25);
 
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)Reserved31, (double)Reserved31, ""));
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Object_Position, (uint)objPos, (double)objPos, ""));
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Give_Back_Flag, (uint)GiveBackFlag, (double)GiveBackFlag, ""));
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Capability_Mismatch, (uint)CapabilityMismatch, (double)CapabilityMismatch, ""));
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.USB_Communications_Capable, (uint)USB_CommCapable, (double)USB_CommCapable, ""));
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.No_USB_Suspend, (uint)NoUSB_Suspend, (double)NoUSB_Suspend, ""));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Reserved, Reserved31, Reserved31, ""));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Object_Position, objPos, objPos, ""));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Give_Back_Flag, GiveBackFlag, GiveBackFlag, ""));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Capability_Mismatch, CapabilityMismatch, CapabilityMismatch, ""));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.USB_Communications_Capable, USB_CommCapable, USB_CommCapable, ""));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.No_USB_Suspend, NoUSB_Suspend, NoUSB_Suspend, ""));
 
                         if (specRev == 2)
                         {
-                            PDOObj.ElementList.Add(new PDOElement(PDOEnum.Unchunked_Extended_Msg_Support, (uint)UnchunkedExtMsg, (double)UnchunkedExtMsg, ""));
-                            PDOObj.ElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)reserved22, (double)reserved22, ""));
+                            PDOObj.ElementList.Add(new PDOElement(PDOEnum.Unchunked_Extended_Msg_Support, UnchunkedExtMsg, UnchunkedExtMsg, ""));
+                            PDOObj.ElementList.Add(new PDOElement(PDOEnum.Reserved, reserved22, reserved22, ""));
                         }
                         else
-                            PDOObj.ElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)reserved19, (double)reserved19, ""));
+                            PDOObj.ElementList.Add(new PDOElement(PDOEnum.Reserved, reserved19, reserved19, ""));
 
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Operational_Power, (uint)OperatingCurrentInmilliAmps, Current_Operational, "A"));
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Max_Power, (uint)MaxCurrentInmilliAmps, Cur, "A"));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Operational_Power, OperatingCurrentInmilliAmps, Current_Operational, "A"));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Max_Power, MaxCurrentInmilliAmps, Cur, "A"));
 
                         PDOObj.PdoDesc = "PDO#" + objPos.ToString() + "; Operational Power = " + Current_Operational.ToString("#.###") + "W";
                     }
@@ -669,17 +669,17 @@ namespace BeltaRex
                         UInt32 OperatingCurrentInmilliAmps = ((pdoList[i] >> 0) & 0x7f);
 
 
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)Reserved31, (double)Reserved31, ""));
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Object_Position, (uint)objPos, (double)objPos, ""));
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)Reserved27, (double)Reserved27, ""));
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Capability_Mismatch, (uint)CapabilityMismatch, (double)CapabilityMismatch, ""));
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.USB_Communications_Capable, (uint)USB_CommCapable, (double)USB_CommCapable, ""));
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.No_USB_Suspend, (uint)NoUSB_Suspend, (double)NoUSB_Suspend, ""));
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Unchunked_Extended_Msg_Support, (uint)UnchunkedExtMsg, (double)UnchunkedExtMsg, ""));
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)Reserved22, (double)Reserved22, ""));
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Voltage, (uint)OutputVoltage, (OutputVoltage * 0.02), "V"));
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)Reserved8, (double)Reserved8, ""));
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Operational_Current, (uint)OperatingCurrentInmilliAmps, (OperatingCurrentInmilliAmps * 0.05), "A"));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Reserved, Reserved31, Reserved31, ""));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Object_Position, objPos, objPos, ""));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Reserved, Reserved27, Reserved27, ""));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Capability_Mismatch, CapabilityMismatch, CapabilityMismatch, ""));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.USB_Communications_Capable, USB_CommCapable, USB_CommCapable, ""));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.No_USB_Suspend, NoUSB_Suspend, NoUSB_Suspend, ""));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Unchunked_Extended_Msg_Support, UnchunkedExtMsg, UnchunkedExtMsg, ""));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Reserved, Reserved22, Reserved22, ""));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Voltage, OutputVoltage, (OutputVoltage * 0.02), "V"));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Reserved, Reserved8, Reserved8, ""));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Operational_Current, OperatingCurrentInmilliAmps, (OperatingCurrentInmilliAmps * 0.05), "A"));
 
                         PDOObj.PdoDesc = "PDO#" + objPos.ToString() + "; O/p volt = " + (OutputVoltage * 0.02).ToString("#.##") + "V;Operating Current=" + (OperatingCurrentInmilliAmps * 0.05).ToString("#.##") + "A";
 
@@ -687,7 +687,7 @@ namespace BeltaRex
                     }
                     else
                     {
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)pdoList[i], (double)0, ""));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Reserved, pdoList[i], 0, ""));
                         PDOObj.PdoDesc = "Reserved";
                     }
                     lstPdoData.Add(PDOObj);
@@ -713,7 +713,7 @@ namespace BeltaRex
                     UInt32 uiBISTType = ((pdoList[i] >> 28) & 0xf); //bits 31-28
 
                     PDOData PDOObj = new PDOData("");
-                    PDOObj.PdoRawData = (uint)pdoList[i];
+                    PDOObj.PdoRawData = pdoList[i];
                     //Check for BIST Carrier Mode - BIST Type 0101b
                     //BIST Test Data - 1000b
 
@@ -734,17 +734,17 @@ namespace BeltaRex
                         }
 
                         PDOObj.PdoDesc = bisttype;
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.BIST_TYPE, (uint)uiBISTType, (double)uiBISTType, bisttype));
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)Reserved31, (double)Reserved31, ""));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.BIST_TYPE, uiBISTType, uiBISTType, bisttype));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Reserved, Reserved31, Reserved31, ""));
                     }
                     else
                     {
                         BIST_TYPE enBistType = (BIST_TYPE)uiBISTType;
                         PDOObj.PdoDesc = enBistType.ToString();
 
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.BIST_TYPE, (uint)uiBISTType, (double)uiBISTType, enBistType.ToString()));
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)Reserved16, (double)Reserved16, ""));
-                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.BIST_Counter, (uint)BISTErrorCounter, (double)BISTErrorCounter, ""));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.BIST_TYPE, uiBISTType, uiBISTType, enBistType.ToString()));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.Reserved, Reserved16, Reserved16, ""));
+                        PDOObj.ElementList.Add(new PDOElement(PDOEnum.BIST_Counter, BISTErrorCounter, BISTErrorCounter, ""));
                     }
                     lstPdoData.Add(PDOObj);
                 }
@@ -780,18 +780,18 @@ namespace BeltaRex
                         }
                         else
                         {
-                            string Strpdodesc = "UnStructured VDM: " + UsbPDHelper.GetHexString((UInt32)pdoList[0], 32);
+                            string Strpdodesc = "UnStructured VDM: " + UsbPDHelper.GetHexString(pdoList[0], 32);
                             PDOData pdoDataObj = new PDOData(Strpdodesc);
 
-                            pdoDataObj.PdoRawData = (uint)pdoList[0];
-                            pdoDataObj.ElementList.Add(new PDOElement(PDOEnum.Vendor_ID, (uint)vendorid, (double)vendorid, ""));
-                            pdoDataObj.ElementList.Add(new PDOElement(PDOEnum.VDM_Type, (uint)vdmtype, (double)vdmtype, "UnStructured VDM"));
-                            pdoDataObj.ElementList.Add(new PDOElement(PDOEnum.Vendor_Use, (uint)data, (double)data, ""));
+                            pdoDataObj.PdoRawData = pdoList[0];
+                            pdoDataObj.ElementList.Add(new PDOElement(PDOEnum.Vendor_ID, vendorid, vendorid, ""));
+                            pdoDataObj.ElementList.Add(new PDOElement(PDOEnum.VDM_Type, vdmtype, vdmtype, "UnStructured VDM"));
+                            pdoDataObj.ElementList.Add(new PDOElement(PDOEnum.Vendor_Use, data, data, ""));
                             PDOLst.Add(pdoDataObj);
 
                             for (int i = 1; i < pdoList.Count; i++)
                             {
-                                Strpdodesc = "VDO" + i.ToString() + ": " + UsbPDHelper.GetHexString((UInt32)pdoList[i], 32);
+                                Strpdodesc = "VDO" + i.ToString() + ": " + UsbPDHelper.GetHexString(pdoList[i], 32);
                                 PDOData PDOobj = new PDOData(Strpdodesc);
                                 PDOLst.Add(PDOobj);
                             }
@@ -809,7 +809,7 @@ namespace BeltaRex
                         {
                             PDOData pdoDataObj = new PDOData("");
 
-                            pdoDataObj.PdoRawData = (uint)pdoList[0];
+                            pdoDataObj.PdoRawData = pdoList[0];
 
                             UInt32 vendor_id = (pdoList[0] >> 16) & 0xFFFF; //31 -16
                             vendorid = vendor_id;
@@ -850,15 +850,15 @@ namespace BeltaRex
                             vdmcmd = UsbPDHelper.GetVDMCommandEnum(vdmcmdreq);
                             Strvdmcmd = vdmcmd.ToString().Replace("_", " ");
 
-                            pdoDataObj.PdoDesc = Strvdmcmd + ";" + strreqrep + "; " + UsbPDHelper.GetHexString((UInt32)pdoList[0], 32);
-                            pdoDataObj.ElementList.Add(new PDOElement(PDOEnum.Vendor_ID, (uint)vendor_id, (double)vendor_id, ""));
-                            pdoDataObj.ElementList.Add(new PDOElement(PDOEnum.VDM_Type, (uint)vdmtype, (double)vdmtype, "Structured VDM"));
-                            pdoDataObj.ElementList.Add(new PDOElement(PDOEnum.VDM_Version, (uint)vdm_version, (double)vdm_version, Strver));
-                            pdoDataObj.ElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)Reserved11, (double)Reserved11, ""));
-                            pdoDataObj.ElementList.Add(new PDOElement(PDOEnum.Object_Position, (uint)objPos, (double)objPos, ""));
-                            pdoDataObj.ElementList.Add(new PDOElement(PDOEnum.Command_Type, (uint)reqresp, (double)reqresp, strreqrep));
-                            pdoDataObj.ElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)Reserved5, (double)Reserved5, ""));
-                            pdoDataObj.ElementList.Add(new PDOElement(PDOEnum.Command, (uint)vdmcmdreq, (double)vdmcmdreq, Strvdmcmd));
+                            pdoDataObj.PdoDesc = Strvdmcmd + ";" + strreqrep + "; " + UsbPDHelper.GetHexString(pdoList[0], 32);
+                            pdoDataObj.ElementList.Add(new PDOElement(PDOEnum.Vendor_ID, vendor_id, vendor_id, ""));
+                            pdoDataObj.ElementList.Add(new PDOElement(PDOEnum.VDM_Type, vdmtype, vdmtype, "Structured VDM"));
+                            pdoDataObj.ElementList.Add(new PDOElement(PDOEnum.VDM_Version, vdm_version, vdm_version, Strver));
+                            pdoDataObj.ElementList.Add(new PDOElement(PDOEnum.Reserved, Reserved11, Reserved11, ""));
+                            pdoDataObj.ElementList.Add(new PDOElement(PDOEnum.Object_Position, objPos, objPos, ""));
+                            pdoDataObj.ElementList.Add(new PDOElement(PDOEnum.Command_Type, reqresp, reqresp, strreqrep));
+                            pdoDataObj.ElementList.Add(new PDOElement(PDOEnum.Reserved, Reserved5, Reserved5, ""));
+                            pdoDataObj.ElementList.Add(new PDOElement(PDOEnum.Command, vdmcmdreq, vdmcmdreq, Strvdmcmd));
 
                             PDOLst.Add(pdoDataObj);
                         }
@@ -912,13 +912,13 @@ namespace BeltaRex
 
                                     string vdo1 = UsbPDHelper.GetHexString(vdo1Val, 16);
                                     string vdo2str = UsbPDHelper.GetHexString(vdo2, 16);
-                                    string PDODesc = "VDO " + i.ToString() + ": " + UsbPDHelper.GetHexString((UInt32)pdoList[i], 32);
+                                    string PDODesc = "VDO " + i.ToString() + ": " + UsbPDHelper.GetHexString(pdoList[i], 32);
 
                                     PDOData pdoDataObj = new PDOData(PDODesc);
-                                    pdoDataObj.PdoRawData = (uint)pdoList[i];
-                                    pdoDataObj.ElementList.Add(new PDOElement(GetSVIDEnum(ind), (uint)vdo1Val, (double)vdo1Val, vdo1));
+                                    pdoDataObj.PdoRawData = pdoList[i];
+                                    pdoDataObj.ElementList.Add(new PDOElement(GetSVIDEnum(ind), vdo1Val, vdo1Val, vdo1));
                                     ind++;
-                                    pdoDataObj.ElementList.Add(new PDOElement(GetSVIDEnum(ind), (uint)vdo2, (double)vdo2, vdo2str));
+                                    pdoDataObj.ElementList.Add(new PDOElement(GetSVIDEnum(ind), vdo2, vdo2, vdo2str));
                                     ind++;
 
                                     PDOLst.Add(pdoDataObj);
@@ -939,10 +939,10 @@ namespace BeltaRex
                                     {
                                         string strmode = UsbPDHelper.GetHexString(Mode, 32);
 
-                                        string PDODesc = "Mode " + i.ToString() + ": " + UsbPDHelper.GetHexString((UInt32)pdoList[i], 32);
+                                        string PDODesc = "Mode " + i.ToString() + ": " + UsbPDHelper.GetHexString(pdoList[i], 32);
                                         PDOData pdoDataObj = new PDOData(PDODesc);
-                                        pdoDataObj.PdoRawData = (uint)pdoList[i];
-                                        pdoDataObj.ElementList.Add(new PDOElement(GetModeEnum(ind), (uint)Mode, (double)Mode, strmode));
+                                        pdoDataObj.PdoRawData = pdoList[i];
+                                        pdoDataObj.ElementList.Add(new PDOElement(GetModeEnum(ind), Mode, Mode, strmode));
                                         ind++;
 
                                         PDOLst.Add(pdoDataObj);
@@ -960,7 +960,7 @@ namespace BeltaRex
                                     for (int i = 1; i < pdoList.Count; i++)
                                     {
                                         PDOData PDOobj = new PDOData("");
-                                        PDOobj.PdoRawData = (uint)pdoList[i];
+                                        PDOobj.PdoRawData = pdoList[i];
                                         PDOobj.PdoDesc = "PDO" + (i + 1).ToString() + ": 0x" + pdoList[i].ToString("X").PadLeft(8, '0');
                                         PDOLst.Add(PDOobj);
                                     }
@@ -990,7 +990,7 @@ namespace BeltaRex
         private PDOData GetVDM_DISCOV_ID_Responder_PDO2(UInt32 uiPDO, out VDM_PRODUCT_Type prodType, UInt32 specRev)
         {
             PDOData PDOobj = new PDOData("");
-            PDOobj.PdoRawData = (uint)uiPDO;
+            PDOobj.PdoRawData = uiPDO;
             prodType = VDM_PRODUCT_Type.UNKNOWN;
             try
             {
@@ -1032,19 +1032,19 @@ namespace BeltaRex
 
                 String strpdo = "ID Header VDO: " + UsbPDHelper.GetHexString(uiPDO, 32);
                 PDOobj.PdoDesc = strpdo;
-                PDOobj.ElementList.Add(new PDOElement(PDOEnum.USB_Vendor_ID, (uint)vendorID, (double)vendorID, vendorstr));
+                PDOobj.ElementList.Add(new PDOElement(PDOEnum.USB_Vendor_ID, vendorID, vendorID, vendorstr));
                 if (specRev == 2)
                 {
-                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)Reserved, (double)Reserved, ""));
-                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.Product_Type, (uint)producttypedfp, (double)producttypedfp, strprodtypedfp));
+                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.Reserved, Reserved, Reserved, ""));
+                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.Product_Type, producttypedfp, producttypedfp, strprodtypedfp));
                 }
                 else
-                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)Reserved2, (double)Reserved2, ""));
+                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.Reserved, Reserved2, Reserved2, ""));
 
-                PDOobj.ElementList.Add(new PDOElement(PDOEnum.ModalOperation_supported, (uint)modalsupport, (double)modalsupport, strmodal));
-                PDOobj.ElementList.Add(new PDOElement(PDOEnum.Product_Type, (uint)producttype, (double)producttype, strprodtype));
-                PDOobj.ElementList.Add(new PDOElement(PDOEnum.Data_Capable_as_USB_Device, (uint)datacapabledevice, (double)datacapabledevice, strdevice));
-                PDOobj.ElementList.Add(new PDOElement(PDOEnum.Data_Capable_as_USB_Host, (uint)datacapablehost, (double)datacapablehost, strhost));
+                PDOobj.ElementList.Add(new PDOElement(PDOEnum.ModalOperation_supported, modalsupport, modalsupport, strmodal));
+                PDOobj.ElementList.Add(new PDOElement(PDOEnum.Product_Type, producttype, producttype, strprodtype));
+                PDOobj.ElementList.Add(new PDOElement(PDOEnum.Data_Capable_as_USB_Device, datacapabledevice, datacapabledevice, strdevice));
+                PDOobj.ElementList.Add(new PDOElement(PDOEnum.Data_Capable_as_USB_Host, datacapablehost, datacapablehost, strhost));
             }
             catch (System.Exception x)
             {
@@ -1057,28 +1057,28 @@ namespace BeltaRex
         private PDOData GetVDM_DISCOV_ID_RES_CertStat_PDO3(UInt32 uiPDO, UInt32 specRev)
         {
             PDOData PDOobj = new PDOData("");
-            PDOobj.PdoRawData = (uint)uiPDO;
+            PDOobj.PdoRawData = uiPDO;
             try
             {
                 UInt32 reserved = (uiPDO >> 20) & 0xfff; //Bit 31-20
                 UInt32 tid = (uiPDO >> 0) & 0xfffff; //Bit 19-0
                 UInt32 tid32bit = (uiPDO >> 0) & 0xffffffff; //Bit 31 - 0
 
-                String tidstr = UsbPDHelper.GetHexString((UInt32)tid, 20);
-                String tidstr32 = UsbPDHelper.GetHexString((UInt32)tid32bit, 32);
+                String tidstr = UsbPDHelper.GetHexString(tid, 20);
+                String tidstr32 = UsbPDHelper.GetHexString(tid32bit, 32);
 
                 String strpdo = "Cert Stat VDO: " + UsbPDHelper.GetHexString(uiPDO, 32);
                 if (specRev == 2)
                 {
                     PDOobj.PdoDesc = strpdo;
-                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.TID, (uint)tid32bit, (double)tid32bit, tidstr32));
+                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.TID, tid32bit, tid32bit, tidstr32));
                 }
                 else
                 {
                     PDOobj.PdoDesc = strpdo;
                     // Structural Vendor ID (TID).
-                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.TID, (uint)tid, (double)tid, tidstr));
-                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)reserved, (double)reserved, ""));
+                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.TID, tid, tid, tidstr));
+                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.Reserved, reserved, reserved, ""));
                 }
             }
             catch (System.Exception x)
@@ -1092,7 +1092,7 @@ namespace BeltaRex
         private PDOData GetVDM_DISCOV_ID_RES_ProductVDO_PDO4(UInt32 uiPDO)
         {
             PDOData PDOobj = new PDOData("");
-            PDOobj.PdoRawData = (uint)uiPDO;
+            PDOobj.PdoRawData = uiPDO;
             try
             {
                 UInt32 prodid = (uiPDO >> 16) & 0xffff; //Bit 31 - Bit 16
@@ -1104,9 +1104,9 @@ namespace BeltaRex
                 String strpdo = "Product VDO: " + UsbPDHelper.GetHexString(uiPDO, 32);
                 PDOobj.PdoDesc = strpdo;
                 // Device Version.
-                PDOobj.ElementList.Add(new PDOElement(PDOEnum.bcdDevice, (uint)bcddevice, (double)bcddevice, Strbcddevice));
+                PDOobj.ElementList.Add(new PDOElement(PDOEnum.bcdDevice, bcddevice, bcddevice, Strbcddevice));
                 // USB product ID.
-                PDOobj.ElementList.Add(new PDOElement(PDOEnum.USB_Product_ID, prodid, (double)prodid, Strprodid));
+                PDOobj.ElementList.Add(new PDOElement(PDOEnum.USB_Product_ID, prodid, prodid, Strprodid));
             }
             catch (System.Exception x)
             {
@@ -1119,7 +1119,7 @@ namespace BeltaRex
         private PDOData GetVDM_DISCOV_ID_RES_PassiveCable(UInt32 uiPDO, UInt32 specRev)
         {
             PDOData PDOobj = new PDOData("");
-            PDOobj.PdoRawData = (uint)uiPDO;
+            PDOobj.PdoRawData = uiPDO;
             try
             {
                 UInt32 hw_ver = (uiPDO >> 28) & 0xf; //Bit 28-31;
@@ -1160,47 +1160,47 @@ namespace BeltaRex
 
                 String strpdo = "Cable VDO: " + UsbPDHelper.GetHexString(uiPDO, 32);
                 PDOobj.PdoDesc = strpdo;
-                PDOobj.ElementList.Add(new PDOElement(PDOEnum.USB_Superspeed_Signalling_Support, (uint)spd, (double)spd, spdstr));
+                PDOobj.ElementList.Add(new PDOElement(PDOEnum.USB_Superspeed_Signalling_Support, spd, spd, spdstr));
                 if (specRev == 2)
                 {
-                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)rise_cons, (double)rise_cons, ""));
+                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.Reserved, rise_cons, rise_cons, ""));
                 }
                 else
                 {
-                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.SOP_PP_Controller_present, (uint)vbus, (double)vbus, ""));
-                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.VBUS_through_cable, (uint)sop2ctrlr, (double)sop2ctrlr, ""));
+                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.SOP_PP_Controller_present, vbus, vbus, ""));
+                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.VBUS_through_cable, sop2ctrlr, sop2ctrlr, ""));
                 }
-                PDOobj.ElementList.Add(new PDOElement(PDOEnum.VBUS_Current_Handling_Capability, (uint)vbuscapbility, (double)vbuscapbility, vbuscapbilityhal));
+                PDOobj.ElementList.Add(new PDOElement(PDOEnum.VBUS_Current_Handling_Capability, vbuscapbility, vbuscapbility, vbuscapbilityhal));
                 if (specRev == 2)
                 {
-                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.Max_VBUS_Voltage, (uint)maxVbusVolt, (double)maxVbusVolt, VbusVolStr));
-                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)Reserved8_7, (double)Reserved8_7, ""));
+                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.Max_VBUS_Voltage, maxVbusVolt, maxVbusVolt, VbusVolStr));
+                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.Reserved, Reserved8_7, Reserved8_7, ""));
                 }
                 else
                 {
-                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.SSRX2_Directionality_Support, (uint)ssrx1dir, (double)ssrx1dir, ""));
-                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.SSRX1_Directionality_Support, (uint)ssrx2dir, (double)ssrx2dir, ""));
-                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.SSTX2_Directionality_Support, (uint)sstx1dir, (double)sstx1dir, ""));
-                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.SSTX1_Directionality_Support, (uint)sstx2dir, (double)sstx2dir, ""));
+                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.SSRX2_Directionality_Support, ssrx1dir, ssrx1dir, ""));
+                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.SSRX1_Directionality_Support, ssrx2dir, ssrx2dir, ""));
+                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.SSTX2_Directionality_Support, sstx1dir, sstx1dir, ""));
+                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.SSTX1_Directionality_Support, sstx2dir, sstx2dir, ""));
                 }
-                PDOobj.ElementList.Add(new PDOElement(PDOEnum.Cable_Termination_Type, (uint)cabletype, (double)cabletype, cabletypestr));
-                PDOobj.ElementList.Add(new PDOElement(PDOEnum.Cable_Latency, (uint)cablelat, (double)cablelat, cablelatencystr));
+                PDOobj.ElementList.Add(new PDOElement(PDOEnum.Cable_Termination_Type, cabletype, cabletype, cabletypestr));
+                PDOobj.ElementList.Add(new PDOElement(PDOEnum.Cable_Latency, cablelat, cablelat, cablelatencystr));
                 if (specRev == 2)
-                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)reserved, (double)reserved, ""));
+                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.Reserved, reserved, reserved, ""));
                 else
-                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.TypeC_Plug_To_PlugOrReceptacle, (uint)cblloadtyp, (double)cblloadtyp, cbloadingtypestr));
+                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.TypeC_Plug_To_PlugOrReceptacle, cblloadtyp, cblloadtyp, cbloadingtypestr));
 
-                PDOobj.ElementList.Add(new PDOElement(PDOEnum.TypeC_Plug_To_TypeA_B_C_Captive, (uint)cbltyp, (double)cbltyp, vbuscapbilitystr));
+                PDOobj.ElementList.Add(new PDOElement(PDOEnum.TypeC_Plug_To_TypeA_B_C_Captive, cbltyp, cbltyp, vbuscapbilitystr));
                 if (specRev == 2)
                 {
-                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.VDO_Version, (uint)vdo_ver, (double)vdo_ver, ""));
-                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)txrx2, (double)txrx2, ""));
+                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.VDO_Version, vdo_ver, vdo_ver, ""));
+                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.Reserved, txrx2, txrx2, ""));
                 }
                 else
-                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)Reserved_20, (double)Reserved_20, ""));
+                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.Reserved, Reserved_20, Reserved_20, ""));
 
-                PDOobj.ElementList.Add(new PDOElement(PDOEnum.FW_Version, (uint)fw_ver, (double)fw_ver, ""));
-                PDOobj.ElementList.Add(new PDOElement(PDOEnum.HW_Version, (uint)hw_ver, (double)hw_ver, ""));
+                PDOobj.ElementList.Add(new PDOElement(PDOEnum.FW_Version, fw_ver, fw_ver, ""));
+                PDOobj.ElementList.Add(new PDOElement(PDOEnum.HW_Version, hw_ver, hw_ver, ""));
             }
             catch (System.Exception x)
             {
@@ -1213,7 +1213,7 @@ namespace BeltaRex
         private PDOData GetVDM_DISCOV_ID_RES_ActiveCable(UInt32 uiPDO, UInt32 specRev)
         {
             PDOData PDOobj = new PDOData("");
-            PDOobj.PdoRawData = (uint)uiPDO;
+            PDOobj.PdoRawData = uiPDO;
             try
             {
                 UInt32 hw_ver = (uiPDO >> 28) & 0xf; //Bit 28-31;
@@ -1253,42 +1253,42 @@ namespace BeltaRex
 
                 String strpdo = "Cable VDO: " + UsbPDHelper.GetHexString(uiPDO, 32);
                 PDOobj.PdoDesc = strpdo;
-                PDOobj.ElementList.Add(new PDOElement(PDOEnum.USB_Superspeed_Signalling_Support, (uint)spd, (double)spd, spdstr));
-                PDOobj.ElementList.Add(new PDOElement(PDOEnum.SOP_PP_Controller_present, (uint)vbus, (double)vbus, ""));
-                PDOobj.ElementList.Add(new PDOElement(PDOEnum.VBUS_through_cable, (uint)sop2ctrlr, (double)sop2ctrlr, ""));
-                PDOobj.ElementList.Add(new PDOElement(PDOEnum.VBUS_Current_Handling_Capability, (uint)vbuscapbility, (double)vbuscapbility, vbuscapbilityhal));
+                PDOobj.ElementList.Add(new PDOElement(PDOEnum.USB_Superspeed_Signalling_Support, spd, spd, spdstr));
+                PDOobj.ElementList.Add(new PDOElement(PDOEnum.SOP_PP_Controller_present, vbus, vbus, ""));
+                PDOobj.ElementList.Add(new PDOElement(PDOEnum.VBUS_through_cable, sop2ctrlr, sop2ctrlr, ""));
+                PDOobj.ElementList.Add(new PDOElement(PDOEnum.VBUS_Current_Handling_Capability, vbuscapbility, vbuscapbility, vbuscapbilityhal));
                 if (specRev == 2)
                 {
-                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.Max_VBUS_Voltage, (uint)maxVbusVolt, (double)maxVbusVolt, VbusVolStr));
-                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)Reserved8_7, (double)Reserved8_7, ""));
+                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.Max_VBUS_Voltage, maxVbusVolt, maxVbusVolt, VbusVolStr));
+                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.Reserved, Reserved8_7, Reserved8_7, ""));
                 }
                 else
                 {
-                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.SSRX2_Directionality_Support, (uint)ssrx1dir, (double)ssrx1dir, ""));
-                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.SSRX1_Directionality_Support, (uint)ssrx2dir, (double)ssrx2dir, ""));
-                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.SSTX2_Directionality_Support, (uint)sstx1dir, (double)sstx1dir, ""));
-                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.SSTX1_Directionality_Support, (uint)sstx2dir, (double)sstx2dir, ""));
+                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.SSRX2_Directionality_Support, ssrx1dir, ssrx1dir, ""));
+                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.SSRX1_Directionality_Support, ssrx2dir, ssrx2dir, ""));
+                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.SSTX2_Directionality_Support, sstx1dir, sstx1dir, ""));
+                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.SSTX1_Directionality_Support, sstx2dir, sstx2dir, ""));
                 }
-                PDOobj.ElementList.Add(new PDOElement(PDOEnum.Cable_Termination_Type, (uint)cabletype, (double)cabletype, cabletypestr));
-                PDOobj.ElementList.Add(new PDOElement(PDOEnum.Cable_Latency, (uint)cablelat, (double)cablelat, cablelatencystr));
+                PDOobj.ElementList.Add(new PDOElement(PDOEnum.Cable_Termination_Type, cabletype, cabletype, cabletypestr));
+                PDOobj.ElementList.Add(new PDOElement(PDOEnum.Cable_Latency, cablelat, cablelat, cablelatencystr));
                 if (specRev == 2)
-                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)reserved, (double)reserved, ""));
+                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.Reserved, reserved, reserved, ""));
                 else
-                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.TypeC_Plug_To_PlugOrReceptacle, (uint)cblloadtyp, (double)cblloadtyp, cbloadingtypestr));
+                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.TypeC_Plug_To_PlugOrReceptacle, cblloadtyp, cblloadtyp, cbloadingtypestr));
 
 
-                PDOobj.ElementList.Add(new PDOElement(PDOEnum.TypeC_Plug_To_TypeA_B_C_Captive, (uint)cbltyp, (double)cbltyp, vbuscapbilitystr));
+                PDOobj.ElementList.Add(new PDOElement(PDOEnum.TypeC_Plug_To_TypeA_B_C_Captive, cbltyp, cbltyp, vbuscapbilitystr));
                 if (specRev == 2)
                 {
-                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.VDO_Version, (uint)vdo_ver, (double)vdo_ver, ""));
-                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)txrx2, (double)txrx2, ""));
+                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.VDO_Version, vdo_ver, vdo_ver, ""));
+                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.Reserved, txrx2, txrx2, ""));
                 }
                 else
-                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)Reserved_20, (double)Reserved_20, ""));
+                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.Reserved, Reserved_20, Reserved_20, ""));
 
 
-                PDOobj.ElementList.Add(new PDOElement(PDOEnum.FW_Version, (uint)fw_ver, (double)fw_ver, ""));
-                PDOobj.ElementList.Add(new PDOElement(PDOEnum.HW_Version, (uint)hw_ver, (double)hw_ver, ""));
+                PDOobj.ElementList.Add(new PDOElement(PDOEnum.FW_Version, fw_ver, fw_ver, ""));
+                PDOobj.ElementList.Add(new PDOElement(PDOEnum.HW_Version, hw_ver, hw_ver, ""));
             }
             catch (System.Exception x)
             {
@@ -1301,7 +1301,7 @@ namespace BeltaRex
         private PDOData GetVDM_DISCOV_ID_RES_AMA(UInt32 uiPDO, UInt32 SpecRev)
         {
             PDOData PDOobj = new PDOData("");
-            PDOobj.PdoRawData = (uint)uiPDO;
+            PDOobj.PdoRawData = uiPDO;
             try
             {
                 UInt32 hw_ver = (uiPDO >> 28) & 0xf; //Bits 31 - 28
@@ -1325,27 +1325,27 @@ namespace BeltaRex
 
                 String strpdo = "AMA VDO: " + UsbPDHelper.GetHexString(uiPDO, 32);
                 PDOobj.PdoDesc = strpdo;
-                PDOobj.ElementList.Add(new PDOElement(PDOEnum.USB_Superspeed_Signalling_Support, (uint)spd, (double)spd, spdstr));
-                PDOobj.ElementList.Add(new PDOElement(PDOEnum.VBUS_Required, (uint)vbus_req, (double)vbus_req, ""));
-                PDOobj.ElementList.Add(new PDOElement(PDOEnum.VCONN_Required, (uint)vcon_req, (double)vcon_req, ""));
-                PDOobj.ElementList.Add(new PDOElement(PDOEnum.VCONN_Power, (uint)vconnpwr, (double)vconnpwr, Strvconpwr));
+                PDOobj.ElementList.Add(new PDOElement(PDOEnum.USB_Superspeed_Signalling_Support, spd, spd, spdstr));
+                PDOobj.ElementList.Add(new PDOElement(PDOEnum.VBUS_Required, vbus_req, vbus_req, ""));
+                PDOobj.ElementList.Add(new PDOElement(PDOEnum.VCONN_Required, vcon_req, vcon_req, ""));
+                PDOobj.ElementList.Add(new PDOElement(PDOEnum.VCONN_Power, vconnpwr, vconnpwr, Strvconpwr));
 
                 if (SpecRev == 2)
                 {
-                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)Reserved19_then8, (double)Reserved19_then8, ""));
-                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.VDO_Version, (uint)vdo_ver, (double)vdo_ver, ""));
+                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.Reserved, Reserved19_then8, Reserved19_then8, ""));
+                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.VDO_Version, vdo_ver, vdo_ver, ""));
                 }
                 else
                 {
-                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.SSRX2_Directionality_Support, (uint)rxtx1, (double)rxtx1, ""));
-                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.SSRX1_Directionality_Support, (uint)rxtx2, (double)rxtx2, ""));
-                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.SSTX2_Directionality_Support, (uint)txrx1, (double)txrx1, ""));
-                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.SSTX1_Directionality_Support, (uint)txrx2, (double)txrx2, ""));
-                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)rfd, (double)rfd, ""));
+                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.SSRX2_Directionality_Support, rxtx1, rxtx1, ""));
+                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.SSRX1_Directionality_Support, rxtx2, rxtx2, ""));
+                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.SSTX2_Directionality_Support, txrx1, txrx1, ""));
+                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.SSTX1_Directionality_Support, txrx2, txrx2, ""));
+                    PDOobj.ElementList.Add(new PDOElement(PDOEnum.Reserved, rfd, rfd, ""));
                 }
 
-                PDOobj.ElementList.Add(new PDOElement(PDOEnum.FW_Version, (uint)fw_ver, (double)fw_ver, ""));
-                PDOobj.ElementList.Add(new PDOElement(PDOEnum.HW_Version, (uint)hw_ver, (double)hw_ver, ""));
+                PDOobj.ElementList.Add(new PDOElement(PDOEnum.FW_Version, fw_ver, fw_ver, ""));
+                PDOobj.ElementList.Add(new PDOElement(PDOEnum.HW_Version, hw_ver, hw_ver, ""));
             }
             catch (System.Exception x)
             {
@@ -1358,7 +1358,7 @@ namespace BeltaRex
         private PDOData GetVDM_DP_StatusUpdate(UInt32 uiPDO)
         {
             PDOData PDOobj = new PDOData("");
-            PDOobj.PdoRawData = (uint)uiPDO;
+            PDOobj.PdoRawData = uiPDO;
             try
             {
                 UInt32 DFP_D_UFP_D_Connected = (uiPDO >> 00) & 0x3;
@@ -1409,15 +1409,15 @@ namespace BeltaRex
 
                 String strpdo = "DP Status Update VDO: " + UsbPDHelper.GetHexString(uiPDO, 32);
                 PDOobj.PdoDesc = strpdo;
-                PDOobj.ElementList.Add(new PDOElement(PDOEnum.DFPD_UFPD_Connected, (uint)DFP_D_UFP_D_Connected, (double)DFP_D_UFP_D_Connected, StrDFPD_UFPD_Connected));
-                PDOobj.ElementList.Add(new PDOElement(PDOEnum.Power_Low, (uint)LowPower, (double)LowPower, StrLowPower));
-                PDOobj.ElementList.Add(new PDOElement(PDOEnum.Adaptor_Functionality_Enabled, (uint)Adapter_Func, (double)Adapter_Func, StrAdapter_Func));
-                PDOobj.ElementList.Add(new PDOElement(PDOEnum.Multi_Function_Preferred, (uint)Multi_Func, (double)Multi_Func, StrMulti_Func));
-                PDOobj.ElementList.Add(new PDOElement(PDOEnum.USB_Config_Request, (uint)USB_Config, (double)USB_Config, StrUSB_Config));
-                PDOobj.ElementList.Add(new PDOElement(PDOEnum.Exit_Mode_Request, (uint)ExitMode, (double)ExitMode, StrExitMode));
-                PDOobj.ElementList.Add(new PDOElement(PDOEnum.HPD_State, (uint)HPD_State, (double)HPD_State, StrHPD_State));
-                PDOobj.ElementList.Add(new PDOElement(PDOEnum.IRQ_HPD, (uint)IRQ_HPD, (double)IRQ_HPD, StrIRQ_HPD));
-                PDOobj.ElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)Reserved, (double)Reserved, ""));
+                PDOobj.ElementList.Add(new PDOElement(PDOEnum.DFPD_UFPD_Connected, DFP_D_UFP_D_Connected, DFP_D_UFP_D_Connected, StrDFPD_UFPD_Connected));
+                PDOobj.ElementList.Add(new PDOElement(PDOEnum.Power_Low, LowPower, LowPower, StrLowPower));
+                PDOobj.ElementList.Add(new PDOElement(PDOEnum.Adaptor_Functionality_Enabled, Adapter_Func, Adapter_Func, StrAdapter_Func));
+                PDOobj.ElementList.Add(new PDOElement(PDOEnum.Multi_Function_Preferred, Multi_Func, Multi_Func, StrMulti_Func));
+                PDOobj.ElementList.Add(new PDOElement(PDOEnum.USB_Config_Request, USB_Config, USB_Config, StrUSB_Config));
+                PDOobj.ElementList.Add(new PDOElement(PDOEnum.Exit_Mode_Request, ExitMode, ExitMode, StrExitMode));
+                PDOobj.ElementList.Add(new PDOElement(PDOEnum.HPD_State, HPD_State, HPD_State, StrHPD_State));
+                PDOobj.ElementList.Add(new PDOElement(PDOEnum.IRQ_HPD, IRQ_HPD, IRQ_HPD, StrIRQ_HPD));
+                PDOobj.ElementList.Add(new PDOElement(PDOEnum.Reserved, Reserved, Reserved, ""));
             }
             catch (System.Exception x)
             {
@@ -1430,7 +1430,7 @@ namespace BeltaRex
         private PDOData GetVDM_DP_Configure(UInt32 uiPDO)
         {
             PDOData PDOobj = new PDOData("");
-            PDOobj.PdoRawData = (uint)uiPDO;
+            PDOobj.PdoRawData = uiPDO;
             try
             {
                 UInt32 Select_Config = (uiPDO >> 00) & 0x3;
@@ -1520,12 +1520,12 @@ namespace BeltaRex
 
                 String strpdo = "DP Configuration VDO: " + UsbPDHelper.GetHexString(uiPDO, 32);
                 PDOobj.PdoDesc = strpdo;
-                PDOobj.ElementList.Add(new PDOElement(PDOEnum.Select_Config, (uint)Select_Config, (double)Select_Config, StrSelect_Config));
-                PDOobj.ElementList.Add(new PDOElement(PDOEnum.Displayport_Signaling, (uint)DP_Signaling, (double)DP_Signaling, StrDP_Signaling));
-                PDOobj.ElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)Reserved_6, (double)Reserved_6, ""));
-                PDOobj.ElementList.Add(new PDOElement(PDOEnum.Config_UFPU_with_DFPD_Pin_Assignments, (uint)DFPD_Pin_Config, (double)DFPD_Pin_Config, StrDFPD_Pin_Config));
-                PDOobj.ElementList.Add(new PDOElement(PDOEnum.Config_UFPU_with_UFPD_Pin_Assignments, (uint)UFPD_Pin_Config, (double)UFPD_Pin_Config, StrUfpPin_Cofig));
-                PDOobj.ElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)Reserved_31_24, (double)Reserved_31_24, ""));
+                PDOobj.ElementList.Add(new PDOElement(PDOEnum.Select_Config, Select_Config, Select_Config, StrSelect_Config));
+                PDOobj.ElementList.Add(new PDOElement(PDOEnum.Displayport_Signaling, DP_Signaling, DP_Signaling, StrDP_Signaling));
+                PDOobj.ElementList.Add(new PDOElement(PDOEnum.Reserved, Reserved_6, Reserved_6, ""));
+                PDOobj.ElementList.Add(new PDOElement(PDOEnum.Config_UFPU_with_DFPD_Pin_Assignments, DFPD_Pin_Config, DFPD_Pin_Config, StrDFPD_Pin_Config));
+                PDOobj.ElementList.Add(new PDOElement(PDOEnum.Config_UFPU_with_UFPD_Pin_Assignments, UFPD_Pin_Config, UFPD_Pin_Config, StrUfpPin_Cofig));
+                PDOobj.ElementList.Add(new PDOElement(PDOEnum.Reserved, Reserved_31_24, Reserved_31_24, ""));
             }
             catch (System.Exception x)
             {
@@ -1538,7 +1538,7 @@ namespace BeltaRex
         private PDOData GetVDM_DP_Capabilities_InDiscoverModeResponse(UInt32 uiPDO)
         {
             PDOData PDOobj = new PDOData("");
-            PDOobj.PdoRawData = (uint)uiPDO;
+            PDOobj.PdoRawData = uiPDO;
             try
             {
                 UInt32 Port_Capability = (uiPDO >> 00) & 0x3;
@@ -1639,13 +1639,13 @@ namespace BeltaRex
 
                 String strpdo = "DP Configuration VDO: " + UsbPDHelper.GetHexString(uiPDO, 32);
                 PDOobj.PdoDesc = strpdo;
-                PDOobj.ElementList.Add(new PDOElement(PDOEnum.Port_Capability, (uint)Port_Capability, (double)Port_Capability, strPortCap));
-                PDOobj.ElementList.Add(new PDOElement(PDOEnum.Displayport_Signaling, (uint)DP_Signaling_rate, (double)DP_Signaling_rate, strsignaling));
-                PDOobj.ElementList.Add(new PDOElement(PDOEnum.Receptacle_Indication, (uint)Receptacle_Indication, (double)Receptacle_Indication, strrecept));
-                PDOobj.ElementList.Add(new PDOElement(PDOEnum.USB_r2_Signaling, (uint)USB_r20, (double)USB_r20, strUSBr20));
-                PDOobj.ElementList.Add(new PDOElement(PDOEnum.Config_UFPU_with_DFPD_Pin_Assignments, (uint)DFPD_Pin_Config, (double)DFPD_Pin_Config, StrDFPD_Pin_Config));
-                PDOobj.ElementList.Add(new PDOElement(PDOEnum.Config_UFPU_with_UFPD_Pin_Assignments, (uint)UFPD_Pin_Config, (double)UFPD_Pin_Config, StrUfpPin_Cofig));
-                PDOobj.ElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)Reserved_31_24, (double)Reserved_31_24, ""));
+                PDOobj.ElementList.Add(new PDOElement(PDOEnum.Port_Capability, Port_Capability, Port_Capability, strPortCap));
+                PDOobj.ElementList.Add(new PDOElement(PDOEnum.Displayport_Signaling, DP_Signaling_rate, DP_Signaling_rate, strsignaling));
+                PDOobj.ElementList.Add(new PDOElement(PDOEnum.Receptacle_Indication, Receptacle_Indication, Receptacle_Indication, strrecept));
+                PDOobj.ElementList.Add(new PDOElement(PDOEnum.USB_r2_Signaling, USB_r20, USB_r20, strUSBr20));
+                PDOobj.ElementList.Add(new PDOElement(PDOEnum.Config_UFPU_with_DFPD_Pin_Assignments, DFPD_Pin_Config, DFPD_Pin_Config, StrDFPD_Pin_Config));
+                PDOobj.ElementList.Add(new PDOElement(PDOEnum.Config_UFPU_with_UFPD_Pin_Assignments, UFPD_Pin_Config, UFPD_Pin_Config, StrUfpPin_Cofig));
+                PDOobj.ElementList.Add(new PDOElement(PDOEnum.Reserved, Reserved_31_24, Reserved_31_24, ""));
             }
             catch (System.Exception x)
             {
@@ -1726,14 +1726,14 @@ namespace BeltaRex
             {
                 if (PDOlst.Count == 0)
                     return PSType;
-                if (pdoInd == (UInt32)0)
+                if (pdoInd == 0)
                     return PSType;
                 if (pdoInd > (UInt32)PDOlst.Count)
                     return PSType;
 
-                if ((pdoInd > (UInt32)0) && (pdoInd <= (UInt32)PDOlst.Count))
+                if ((pdoInd > 0) && (pdoInd <= (UInt32)PDOlst.Count))
                 {
-                    PDOData src_cap = (PDOData)PDOlst[(int)(pdoInd - 1)];
+                    PDOData src_cap = PDOlst[(int)(pdoInd - 1)];
                     PDOElement src_cap_element = src_cap.GetPDOElement(PDOEnum.Supply_Type);
                     PSType = UsbPDHelper.GetSupplyType(src_cap_element.ParamValue);
                 }
@@ -1802,7 +1802,7 @@ namespace BeltaRex
                 for (int i = 0; i < pdoList.Count; i++)
                 {
                     PDOData pdoDataObj = new PDOData("");
-                    pdoDataObj.PdoRawData = (uint)pdoList[i];
+                    pdoDataObj.PdoRawData = pdoList[i];
                     UInt32 BatteryPresCap = (pdoList[i] >> 16) & 0xffff; //bits 31-16
                     UInt32 BatteryInfo = (pdoList[i] >> 8) & 0xff;  //bits 8-15
                     UInt32 Reserved = (pdoList[i] >> 0) & 0xff; //bits 0-7
@@ -1831,14 +1831,14 @@ namespace BeltaRex
                     UInt32 reserved2 = (BatteryInfo >> 4) & 0xf;  //Bit 12-15
 
                     PDOElement subele = new PDOElement();
-                    subele.SubElementList.Add(new PDOElement(PDOEnum.Invalid_Battery_ref, (uint)val, (double)val, StrBatteryInfo));
-                    subele.SubElementList.Add(new PDOElement(PDOEnum.Battery_Preset_Capacity, (uint)batPresent, (double)batPresent, StrbatPreCap));
-                    subele.SubElementList.Add(new PDOElement(PDOEnum.Battery_Status_Ref, (uint)batrefstatus, (double)batrefstatus, strbatref));
-                    subele.SubElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)reserved2, (double)reserved2, ""));
+                    subele.SubElementList.Add(new PDOElement(PDOEnum.Invalid_Battery_ref, val, val, StrBatteryInfo));
+                    subele.SubElementList.Add(new PDOElement(PDOEnum.Battery_Preset_Capacity, batPresent, batPresent, StrbatPreCap));
+                    subele.SubElementList.Add(new PDOElement(PDOEnum.Battery_Status_Ref, batrefstatus, batrefstatus, strbatref));
+                    subele.SubElementList.Add(new PDOElement(PDOEnum.Reserved, reserved2, reserved2, ""));
 
-                    pdoDataObj.ElementList.Add(new PDOElement(PDOEnum.Battery_Preset_Capacity, (uint)BatteryPresCap, (double)BatteryPresentCapacity, StrbattPresCap));
+                    pdoDataObj.ElementList.Add(new PDOElement(PDOEnum.Battery_Preset_Capacity, BatteryPresCap, (double)BatteryPresentCapacity, StrbattPresCap));
                     pdoDataObj.ElementList.Add(subele);
-                    pdoDataObj.ElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)Reserved, (double)Reserved, ""));
+                    pdoDataObj.ElementList.Add(new PDOElement(PDOEnum.Reserved, Reserved, Reserved, ""));
                     PDOLst.Add(pdoDataObj);
                 }
             }
@@ -1859,7 +1859,7 @@ namespace BeltaRex
                 for (int i = 0; i < pdoList.Count; i++)
                 {
                     PDOData PDOObj = new PDOData("");
-                    PDOObj.PdoRawData = (uint)pdoList[i];
+                    PDOObj.PdoRawData = pdoList[i];
                     UInt32 type_of_error = (pdoList[i] >> 24) & 0xff; //bits 31-24
                     UInt32 fixed_batt = (pdoList[i] >> 20) & 0xf;  //bits 23-20
                     UInt32 hot_swappable_batt = (pdoList[i] >> 16) & 0xf;  //bits 19-16
@@ -1875,19 +1875,19 @@ namespace BeltaRex
                     UInt32 reserved_7 = (type_of_error >> 7) & 0x1;  //bit 31
 
                     PDOElement subele = new PDOElement();
-                    subele.SubElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)reserved_0, (double)reserved_0, ""));
-                    subele.SubElementList.Add(new PDOElement(PDOEnum.Battery_Status_Change, (uint)batt_stat_ch, (double)batt_stat_ch, ""));
-                    subele.SubElementList.Add(new PDOElement(PDOEnum.OCP_Event, (uint)ocp, (double)ocp, ""));
-                    subele.SubElementList.Add(new PDOElement(PDOEnum.OTP_Event, (uint)otp, (double)otp, ""));
-                    subele.SubElementList.Add(new PDOElement(PDOEnum.Operating_Condition, (uint)op_cond_ch, (double)op_cond_ch, ""));
-                    subele.SubElementList.Add(new PDOElement(PDOEnum.Source_Inputs, (uint)Source_Inputs, (double)Source_Inputs, ""));
-                    subele.SubElementList.Add(new PDOElement(PDOEnum.OVP_Event, (uint)OVP, (double)OVP, ""));
-                    subele.SubElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)reserved_7, (double)reserved_7, ""));
+                    subele.SubElementList.Add(new PDOElement(PDOEnum.Reserved, reserved_0, reserved_0, ""));
+                    subele.SubElementList.Add(new PDOElement(PDOEnum.Battery_Status_Change, batt_stat_ch, batt_stat_ch, ""));
+                    subele.SubElementList.Add(new PDOElement(PDOEnum.OCP_Event, ocp, ocp, ""));
+                    subele.SubElementList.Add(new PDOElement(PDOEnum.OTP_Event, otp, otp, ""));
+                    subele.SubElementList.Add(new PDOElement(PDOEnum.Operating_Condition, op_cond_ch, op_cond_ch, ""));
+                    subele.SubElementList.Add(new PDOElement(PDOEnum.Source_Inputs, Source_Inputs, Source_Inputs, ""));
+                    subele.SubElementList.Add(new PDOElement(PDOEnum.OVP_Event, OVP, OVP, ""));
+                    subele.SubElementList.Add(new PDOElement(PDOEnum.Reserved, reserved_7, reserved_7, ""));
 
                     PDOObj.ElementList.Add(subele);
-                    PDOObj.ElementList.Add(new PDOElement(PDOEnum.Fixed_Batteries, (uint)fixed_batt, (double)GetBatteriesBitField(fixed_batt), ""));
-                    PDOObj.ElementList.Add(new PDOElement(PDOEnum.Hot_Swap_Batteries, (uint)hot_swappable_batt, (double)GetBatteriesBitField(hot_swappable_batt), ""));
-                    PDOObj.ElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)reserved, (double)reserved, ""));
+                    PDOObj.ElementList.Add(new PDOElement(PDOEnum.Fixed_Batteries, fixed_batt, GetBatteriesBitField(fixed_batt), ""));
+                    PDOObj.ElementList.Add(new PDOElement(PDOEnum.Hot_Swap_Batteries, hot_swappable_batt, GetBatteriesBitField(hot_swappable_batt), ""));
+                    PDOObj.ElementList.Add(new PDOElement(PDOEnum.Reserved, reserved, reserved, ""));
                     lstPdoData.Add(PDOObj);
                 }
             }
@@ -1913,9 +1913,9 @@ namespace BeltaRex
                     UInt32 secondcode = (pdoList[i] >> 16) & 0xff;  //bits 23-16
                     UInt32 reserved = (pdoList[i] >> 0) & 0xffff;  //bits 0-15
 
-                    PDOObj.ElementList.Add(new PDOElement(PDOEnum.Country_Code, (uint)firstcode, (double)firstcode, ""));
-                    PDOObj.ElementList.Add(new PDOElement(PDOEnum.Country_Code, (uint)secondcode, (double)secondcode, ""));
-                    PDOObj.ElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)reserved, (double)reserved, ""));
+                    PDOObj.ElementList.Add(new PDOElement(PDOEnum.Country_Code, firstcode, firstcode, ""));
+                    PDOObj.ElementList.Add(new PDOElement(PDOEnum.Country_Code, secondcode, secondcode, ""));
+                    PDOObj.ElementList.Add(new PDOElement(PDOEnum.Reserved, reserved, reserved, ""));
 
                     lstPdoData.Add(PDOObj);
                 }
@@ -1941,9 +1941,9 @@ namespace BeltaRex
 
                 PDOData PDOobjVendor = new PDOData("");
 
-                PDOobjVendor.ElementList.Add(new PDOElement(PDOEnum.Vendor_ID, (uint)vendorid, (double)vendorid, ""));
-                PDOobjVendor.ElementList.Add(new PDOElement(PDOEnum.CMD1, (uint)cmd1, (double)cmd1, ""));
-                PDOobjVendor.ElementList.Add(new PDOElement(PDOEnum.CMD0, (uint)cmd0, (double)cmd0, ""));
+                PDOobjVendor.ElementList.Add(new PDOElement(PDOEnum.Vendor_ID, vendorid, vendorid, ""));
+                PDOobjVendor.ElementList.Add(new PDOElement(PDOEnum.CMD1, cmd1, cmd1, ""));
+                PDOobjVendor.ElementList.Add(new PDOElement(PDOEnum.CMD0, cmd0, cmd0, ""));
 
                 VDM_CMD CMD = GetQuickChargeVDM(cmd1);
                 VDM_CMD_Type CMD_Type = GetQuickChargeVDM_Resp(cmd0);
@@ -1961,7 +1961,7 @@ namespace BeltaRex
                     {
                         StrPDO = "Inquire_Charger_Status ;" + UsbPDHelper.GetHexString(pdoList[0], 32);
                         PDOobjVendor.PdoDesc = StrPDO;
-                        PDOobjVendor.PdoRawData = (uint)pdoList[0];
+                        PDOobjVendor.PdoRawData = pdoList[0];
                         PDOLst.Add(PDOobjVendor);
 
                         if (pdoList.Count > 1)
@@ -1978,39 +1978,39 @@ namespace BeltaRex
                             string StrStatus = "OFF";
                             if (Reserved_Off_onStatus == 1)
                                 StrStatus = "ON";
-                            PDOobj.ElementList.Add(new PDOElement(PDOEnum.Charger_Status, (uint)Reserved_Off_onStatus, (double)Reserved_Off_onStatus, StrStatus));
+                            PDOobj.ElementList.Add(new PDOElement(PDOEnum.Charger_Status, Reserved_Off_onStatus, Reserved_Off_onStatus, StrStatus));
 
                             StrStatus = "In Voltage Regulation";
                             if (RegulateStatus == 1)
                                 StrStatus = "In Current Regulation";
-                            PDOobj.ElementList.Add(new PDOElement(PDOEnum.Voltage_Regulation, (uint)RegulateStatus, (double)RegulateStatus, StrStatus));
+                            PDOobj.ElementList.Add(new PDOElement(PDOEnum.Voltage_Regulation, RegulateStatus, RegulateStatus, StrStatus));
 
                             StrStatus = "Normal";
                             if (OvertempStatus == 1)
                                 StrStatus = "Overtemperature";
-                            PDOobj.ElementList.Add(new PDOElement(PDOEnum.Temperature, (uint)OvertempStatus, (double)OvertempStatus, StrStatus));
+                            PDOobj.ElementList.Add(new PDOElement(PDOEnum.Temperature, OvertempStatus, OvertempStatus, StrStatus));
 
                             StrStatus = "Normal";
                             if (OvercurrentStatus == 1)
                                 StrStatus = "Overcurrent";
-                            PDOobj.ElementList.Add(new PDOElement(PDOEnum.Overcurrent, (uint)OvercurrentStatus, (double)OvercurrentStatus, StrStatus));
+                            PDOobj.ElementList.Add(new PDOElement(PDOEnum.Overcurrent, OvercurrentStatus, OvercurrentStatus, StrStatus));
 
                             StrStatus = "Normal";
                             if (OvervoltStatus == 1)
                                 StrStatus = "Overvoltage";
-                            PDOobj.ElementList.Add(new PDOElement(PDOEnum.OverVoltage, (uint)OvervoltStatus, (double)OvervoltStatus, StrStatus));
+                            PDOobj.ElementList.Add(new PDOElement(PDOEnum.OverVoltage, OvervoltStatus, OvervoltStatus, StrStatus));
 
                             StrStatus = "Normal";
                             if (UndervoltStatus == 1)
                                 StrStatus = "Undervoltage";
-                            PDOobj.ElementList.Add(new PDOElement(PDOEnum.Charger_Status, (uint)UndervoltStatus, (double)UndervoltStatus, StrStatus));
+                            PDOobj.ElementList.Add(new PDOElement(PDOEnum.Charger_Status, UndervoltStatus, UndervoltStatus, StrStatus));
 
                             PDOLst.Add(PDOobj);
                         }
                     }
                     else
                     {
-                        PDOobjVendor.PdoRawData = (uint)pdoList[0];
+                        PDOobjVendor.PdoRawData = pdoList[0];
                         PDOobjVendor.PdoDesc = "No-answer_Charger_Status_NACK";
                         PDOLst.Add(PDOobjVendor);
 
@@ -2018,7 +2018,7 @@ namespace BeltaRex
                         for (int i = 1; i < pdoList.Count; i++)
                         {
                             PDOobj = new PDOData(VDM_CMD_Type.NACK.ToString());
-                            PDOobj.PdoRawData = (uint)pdoList[i];
+                            PDOobj.PdoRawData = pdoList[i];
                             PDOLst.Add(PDOobj);
                         }
                     }
@@ -2035,21 +2035,21 @@ namespace BeltaRex
                     {
                         StrPDO = "Answer_Charger_Temperature ;" + UsbPDHelper.GetHexString(pdoList[0], 32);
                         PDOobjVendor.PdoDesc = StrPDO;
-                        PDOobjVendor.PdoRawData = (uint)pdoList[0];
+                        PDOobjVendor.PdoRawData = pdoList[0];
                         PDOLst.Add(PDOobjVendor);
 
                         if (pdoList.Count > 1)
                         {
                             PDOData PDOobj = new PDOData("Charger_Temperature");
-                            PDOobj.PdoRawData = (uint)pdoList[1];
+                            PDOobj.PdoRawData = pdoList[1];
                             UInt32 chgrtemp = pdoList[1];
-                            PDOobj.ElementList.Add(new PDOElement(PDOEnum.Temperature, (uint)chgrtemp, (double)chgrtemp, ""));
+                            PDOobj.ElementList.Add(new PDOElement(PDOEnum.Temperature, chgrtemp, chgrtemp, ""));
                             PDOLst.Add(PDOobj);
                         }
                     }
                     else
                     {
-                        PDOobjVendor.PdoRawData = (uint)pdoList[0];
+                        PDOobjVendor.PdoRawData = pdoList[0];
                         PDOobjVendor.PdoDesc = "No-answer Charger Temperature";
                         PDOLst.Add(PDOobjVendor);
 
@@ -2057,7 +2057,7 @@ namespace BeltaRex
                         for (int i = 1; i < pdoList.Count; i++)
                         {
                             PDOobj = new PDOData(VDM_CMD_Type.NACK.ToString());
-                            PDOobj.PdoRawData = (uint)pdoList[i];
+                            PDOobj.PdoRawData = pdoList[i];
                             PDOLst.Add(PDOobj);
                         }
                     }
@@ -2074,29 +2074,29 @@ namespace BeltaRex
                     {
                         StrPDO = "Answer_Charger_Connector_Temperature ;" + UsbPDHelper.GetHexString(pdoList[0], 32);
                         PDOobjVendor.PdoDesc = StrPDO;
-                        PDOobjVendor.PdoRawData = (uint)pdoList[0];
+                        PDOobjVendor.PdoRawData = pdoList[0];
                         PDOLst.Add(PDOobjVendor);
 
                         if (pdoList.Count > 1)
                         {
                             PDOData PDOobj = new PDOData("Charger_Connector_Temperature");
-                            PDOobj.PdoRawData = (uint)pdoList[1];
+                            PDOobj.PdoRawData = pdoList[1];
                             UInt32 chgrtemp = pdoList[1];
                             StrPDO = "Charger Connector Temperature :" + chgrtemp.ToString() + " ˚C";
-                            PDOobj.ElementList.Add(new PDOElement(PDOEnum.Charger_Conn_Temp, (uint)chgrtemp, (double)chgrtemp, StrPDO));
+                            PDOobj.ElementList.Add(new PDOElement(PDOEnum.Charger_Conn_Temp, chgrtemp, chgrtemp, StrPDO));
                             PDOLst.Add(PDOobj);
                         }
                     }
                     else
                     {
-                        PDOobjVendor.PdoRawData = (uint)pdoList[0];
+                        PDOobjVendor.PdoRawData = pdoList[0];
                         PDOobjVendor.PdoDesc = "No-answer Charger Connector Temperature";
                         PDOLst.Add(PDOobjVendor);
                         PDOData PDOobj = new PDOData("No-answer Charger Connector Temperature");
                         for (int i = 1; i < pdoList.Count; i++)
                         {
                             PDOobj = new PDOData(VDM_CMD_Type.NACK.ToString());
-                            PDOobj.PdoRawData = (uint)pdoList[i];
+                            PDOobj.PdoRawData = pdoList[i];
                             PDOLst.Add(PDOobj);
                         }
                     }
@@ -2113,13 +2113,13 @@ namespace BeltaRex
                     {
                         StrPDO = "Answer_Charger_Type ;" + UsbPDHelper.GetHexString(pdoList[0], 32);
                         PDOobjVendor.PdoDesc = StrPDO;
-                        PDOobjVendor.PdoRawData = (uint)pdoList[0];
+                        PDOobjVendor.PdoRawData = pdoList[0];
                         PDOLst.Add(PDOobjVendor);
 
                         if (pdoList.Count > 1 )
                         {
                             PDOData PDOobj = new PDOData("Charger_Type");
-                            PDOobj.PdoRawData = (uint)pdoList[1];
+                            PDOobj.PdoRawData = pdoList[1];
                             UInt32 chargerType = (pdoList[1] >> 8) & 0xf;
                             UInt32 QuickCharge = pdoList[1] & 0xF;
                             string QuickChargStr = "Reserved";
@@ -2130,8 +2130,8 @@ namespace BeltaRex
                             if (QuickCharge == 4)
                                 QuickChargStr = "Quick Charge4";
 
-                            PDOobj.ElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)chargerType, (double)chargerType, ""));
-                            PDOobj.ElementList.Add(new PDOElement(PDOEnum.Charger_Type, (uint)QuickCharge, (double)QuickCharge, QuickChargStr));
+                            PDOobj.ElementList.Add(new PDOElement(PDOEnum.Reserved, chargerType, chargerType, ""));
+                            PDOobj.ElementList.Add(new PDOElement(PDOEnum.Charger_Type, QuickCharge, QuickCharge, QuickChargStr));
 
 
                             PDOLst.Add(PDOobj);
@@ -2139,7 +2139,7 @@ namespace BeltaRex
                     }
                     else
                     {
-                        PDOobjVendor.PdoRawData = (uint)pdoList[0];
+                        PDOobjVendor.PdoRawData = pdoList[0];
                         PDOobjVendor.PdoDesc = "No-answer Charger Type";
                         PDOLst.Add(PDOobjVendor);
 
@@ -2147,7 +2147,7 @@ namespace BeltaRex
                         for (int i = 1; i < pdoList.Count; i++)
                         {
                             PDOobj = new PDOData(VDM_CMD_Type.NACK.ToString());
-                            PDOobj.PdoRawData = (uint)pdoList[i];
+                            PDOobj.PdoRawData = pdoList[i];
                             PDOLst.Add(PDOobj);
                         }
                     }
@@ -2164,23 +2164,23 @@ namespace BeltaRex
                     {
                         StrPDO = "Answer_Charger_Protocol_Version ;" + UsbPDHelper.GetHexString(pdoList[0], 32);
                         PDOobjVendor.PdoDesc = StrPDO;
-                        PDOobjVendor.PdoRawData = (uint)pdoList[0];
+                        PDOobjVendor.PdoRawData = pdoList[0];
                         PDOLst.Add(PDOobjVendor);
 
                         if (pdoList.Count > 1)
                         {
                             PDOData PDOobj = new PDOData("Charger_Protocol_Version");
-                            PDOobj.PdoRawData = (uint)pdoList[1];
+                            PDOobj.PdoRawData = pdoList[1];
                             uint majorVal = (pdoList[1] & 0xF);
                             uint MinorVal = ((pdoList[1] >> 4) & 0xf);
-                            PDOobj.ElementList.Add(new PDOElement(PDOEnum.Major_Version, (uint)MinorVal, (double)MinorVal, ""));
-                            PDOobj.ElementList.Add(new PDOElement(PDOEnum.Minor_Version, (uint)majorVal, (double)majorVal, ""));
+                            PDOobj.ElementList.Add(new PDOElement(PDOEnum.Major_Version, MinorVal, MinorVal, ""));
+                            PDOobj.ElementList.Add(new PDOElement(PDOEnum.Minor_Version, majorVal, majorVal, ""));
                             PDOLst.Add(PDOobj);
                         }
                     }
                     else
                     {
-                        PDOobjVendor.PdoRawData = (uint)pdoList[0];
+                        PDOobjVendor.PdoRawData = pdoList[0];
                         PDOobjVendor.PdoDesc = "No-answer Charger Protocol version";
                         PDOLst.Add(PDOobjVendor);
 
@@ -2188,7 +2188,7 @@ namespace BeltaRex
                         for (int i = 1; i < pdoList.Count; i++)
                         {
                             PDOobj = new PDOData(VDM_CMD_Type.NACK.ToString());
-                            PDOobj.PdoRawData = (uint)pdoList[i];
+                            PDOobj.PdoRawData = pdoList[i];
                             PDOLst.Add(PDOobj);
                         }
                     }
@@ -2205,23 +2205,23 @@ namespace BeltaRex
                     {
                         StrPDO = "Answer_Charger_Case_Temperature ;" + UsbPDHelper.GetHexString(pdoList[0], 32);
                         PDOobjVendor.PdoDesc = StrPDO;
-                        PDOobjVendor.PdoRawData = (uint)pdoList[0];
+                        PDOobjVendor.PdoRawData = pdoList[0];
                         PDOLst.Add(PDOobjVendor);
 
 
                         if (pdoList.Count > 1)
                         {
                             PDOData PDOobj = new PDOData("Charger_Case_Temperature");
-                            PDOobj.PdoRawData = (uint)pdoList[1];
+                            PDOobj.PdoRawData = pdoList[1];
                             UInt32 chgrtemp = pdoList[1];
                             StrPDO = "Case Temperature is:" + chgrtemp.ToString()+" ˚C";
-                            PDOobj.ElementList.Add(new PDOElement(PDOEnum.Charger_Case_Temp, (uint)chgrtemp, (double)chgrtemp, ""));
+                            PDOobj.ElementList.Add(new PDOElement(PDOEnum.Charger_Case_Temp, chgrtemp, chgrtemp, ""));
                             PDOLst.Add(PDOobj);
                         }
                     }
                     else
                     {
-                        PDOobjVendor.PdoRawData = (uint)pdoList[0];
+                        PDOobjVendor.PdoRawData = pdoList[0];
                         PDOobjVendor.PdoDesc = "No-answer Charger Case Temperature";
                         PDOLst.Add(PDOobjVendor);
 
@@ -2229,7 +2229,7 @@ namespace BeltaRex
                         for (int i = 1; i < pdoList.Count; i++)
                         {
                             PDOobj = new PDOData(VDM_CMD_Type.NACK.ToString());
-                            PDOobj.PdoRawData = (uint)pdoList[i];
+                            PDOobj.PdoRawData = pdoList[i];
                             PDOLst.Add(PDOobj);
                         }
                     }
@@ -2246,31 +2246,31 @@ namespace BeltaRex
                     {
                         StrPDO = "Answer_Voltage_at_Connector ;" + UsbPDHelper.GetHexString(pdoList[0], 32);
                         PDOobjVendor.PdoDesc = StrPDO;
-                        PDOobjVendor.PdoRawData = (uint)pdoList[0];
+                        PDOobjVendor.PdoRawData = pdoList[0];
                         PDOLst.Add(PDOobjVendor);
 
 
                         if (pdoList.Count > 1)
                         {
                             PDOData PDOobj = new PDOData("");
-                            PDOobj.PdoRawData = (uint)pdoList[1];
+                            PDOobj.PdoRawData = pdoList[1];
                             UInt32 VoltageVal = (pdoList[1] >> 8) & 0xfff;
                             double dVoltageVal = VoltageVal * 0.01;
                             StrPDO = "Voltage at Connector :" + dVoltageVal.ToString() + " V";
-                            PDOobj.ElementList.Add(new PDOElement(PDOEnum.Voltage, (uint)VoltageVal, (double)dVoltageVal, StrPDO));
+                            PDOobj.ElementList.Add(new PDOElement(PDOEnum.Voltage, VoltageVal, (double)dVoltageVal, StrPDO));
                             PDOLst.Add(PDOobj);
                         }
                     }
                     else
                     {
-                        PDOobjVendor.PdoRawData = (uint)pdoList[0];
+                        PDOobjVendor.PdoRawData = pdoList[0];
                         PDOobjVendor.PdoDesc = "Answer_Voltage_at_Connector_NACK";
                         PDOLst.Add(PDOobjVendor);
                         PDOData PDOobj = new PDOData("Answer_Voltage_at_Connector_NACK");
                         for (int i = 1; i < pdoList.Count; i++)
                         {
                             PDOobj = new PDOData(VDM_CMD_Type.NACK.ToString());
-                            PDOobj.PdoRawData = (uint)pdoList[i];
+                            PDOobj.PdoRawData = pdoList[i];
                             PDOLst.Add(PDOobj);
                         }
                     }
@@ -2278,13 +2278,13 @@ namespace BeltaRex
                 else
                 {
                     PDOobjVendor.PdoDesc = "Reserved";
-                    PDOobjVendor.PdoRawData = (uint)pdoList[0];
+                    PDOobjVendor.PdoRawData = pdoList[0];
                     PDOLst.Add(PDOobjVendor);
 
                     for (int i = 1; i < pdoList.Count; i++)
                     {
                         PDOobjVendor = new PDOData("Reserved");
-                        PDOobjVendor.PdoRawData = (uint)pdoList[i];
+                        PDOobjVendor.PdoRawData = pdoList[i];
                         PDOLst.Add(PDOobjVendor);
                     }    
                 }
@@ -2301,12 +2301,12 @@ namespace BeltaRex
             try
             {
                 InqChrger.PdoDesc = StrCmd;
-                InqChrger.PdoRawData = (uint)pdolst[0];
+                InqChrger.PdoRawData = pdolst[0];
                 retPDOLst.Add(InqChrger);
                 for(int i=1 ;i< pdolst.Count;i++)
                 {
                     InqChrger = new PDOData("");
-                    InqChrger.PdoRawData = (uint)pdolst[i];
+                    InqChrger.PdoRawData = pdolst[i];
                     retPDOLst.Add(InqChrger);
                 }
 
@@ -2380,16 +2380,16 @@ namespace BeltaRex
                 UInt32 vendID = ((((UInt32)pdoList[1]) << 8) | pdoList[0]);
                 UInt32 prodID = ((((UInt32)pdoList[3]) << 8) | pdoList[2]);
                 UInt32 XID = ((((UInt32)pdoList[7]) << 24) | ((UInt32)pdoList[6] << 16) | ((UInt32)pdoList[5] << 8) | (pdoList[4]));
-                UInt32 FWVer = (UInt32)pdoList[8];
-                UInt32 HWVer = (UInt32)pdoList[9];
+                UInt32 FWVer = pdoList[8];
+                UInt32 HWVer = pdoList[9];
 
-                pdoObj.ElementList.Add(new PDOElement(PDOEnum.Vendor_ID, (uint)vendID, (double)vendID, ""));
-                pdoObj.ElementList.Add(new PDOElement(PDOEnum.Product_ID, (uint)prodID, (double)prodID, ""));
-                pdoObj.ElementList.Add(new PDOElement(PDOEnum.XID, (uint)XID, (double)XID, ""));
-                pdoObj.ElementList.Add(new PDOElement(PDOEnum.FW_Version, (uint)FWVer, (double)FWVer, ""));
-                pdoObj.ElementList.Add(new PDOElement(PDOEnum.HW_Version, (uint)HWVer, (double)HWVer, ""));
+                pdoObj.ElementList.Add(new PDOElement(PDOEnum.Vendor_ID, vendID, vendID, ""));
+                pdoObj.ElementList.Add(new PDOElement(PDOEnum.Product_ID, prodID, prodID, ""));
+                pdoObj.ElementList.Add(new PDOElement(PDOEnum.XID, XID, XID, ""));
+                pdoObj.ElementList.Add(new PDOElement(PDOEnum.FW_Version, FWVer, FWVer, ""));
+                pdoObj.ElementList.Add(new PDOElement(PDOEnum.HW_Version, HWVer, HWVer, ""));
 
-                UInt32 voltageregulation = (UInt32)pdoList[10];
+                UInt32 voltageregulation = pdoList[10];
                 String StrIOC = "";
                 UInt32 LoadStep = (voltageregulation & 0x3);
                 UInt32 IOC = (voltageregulation >> 2) & 0x1;
@@ -2405,17 +2405,17 @@ namespace BeltaRex
                 else
                     StrIOC = "90% IOC";
 
-                PDOElement parent_ele = new PDOElement(PDOEnum.Voltage_Regulation, (uint)voltageregulation, (double)voltageregulation, "");
-                parent_ele.SubElementList.Add(new PDOElement(PDOEnum.Load_Step, (uint)LoadStep, (double)LoadStep, StrVtgRes));
-                parent_ele.SubElementList.Add(new PDOElement(PDOEnum.IOC, (uint)IOC, (double)IOC, StrIOC));
+                PDOElement parent_ele = new PDOElement(PDOEnum.Voltage_Regulation, voltageregulation, voltageregulation, "");
+                parent_ele.SubElementList.Add(new PDOElement(PDOEnum.Load_Step, LoadStep, LoadStep, StrVtgRes));
+                parent_ele.SubElementList.Add(new PDOElement(PDOEnum.IOC, IOC, IOC, StrIOC));
                 pdoObj.ElementList.Add(parent_ele);
 
-                UInt32 HoldupTime = (UInt32)pdoList[11];
+                UInt32 HoldupTime = pdoList[11];
                 double dHoldTime = (double)HoldupTime / 1000;
-                pdoObj.ElementList.Add(new PDOElement(PDOEnum.Holdup_Time, (uint)HoldupTime, (double)dHoldTime, ""));
+                pdoObj.ElementList.Add(new PDOElement(PDOEnum.Holdup_Time, HoldupTime, (double)dHoldTime, ""));
 
                 String strLPS = "", strPS1 = "", strPS2 = "";
-                UInt32 compliance = (UInt32)pdoList[12];
+                UInt32 compliance = pdoList[12];
                 UInt32 LPS = compliance & 0x1;
                 UInt32 PS1 = (compliance >> 1) & 0x1;
                 UInt32 PS2 = (compliance >> 2) & 0x1;
@@ -2425,13 +2425,13 @@ namespace BeltaRex
                     strPS1 = "; PS1Complaint(Set)";
                 if (PS2 == 1)
                     strPS2 = "; PS2Complaint(Set)";
-                parent_ele = new PDOElement(PDOEnum.Compliance, (uint)compliance, (double)compliance, "");
-                parent_ele.SubElementList.Add(new PDOElement(PDOEnum.LPS, (uint)LPS, (double)LPS, strLPS));
-                parent_ele.SubElementList.Add(new PDOElement(PDOEnum.PS1, (uint)PS1, (double)PS1, strPS1));
-                parent_ele.SubElementList.Add(new PDOElement(PDOEnum.PS2, (uint)PS2, (double)PS2, strPS2));
+                parent_ele = new PDOElement(PDOEnum.Compliance, compliance, compliance, "");
+                parent_ele.SubElementList.Add(new PDOElement(PDOEnum.LPS, LPS, LPS, strLPS));
+                parent_ele.SubElementList.Add(new PDOElement(PDOEnum.PS1, PS1, PS1, strPS1));
+                parent_ele.SubElementList.Add(new PDOElement(PDOEnum.PS2, PS2, PS2, strPS2));
                 pdoObj.ElementList.Add(parent_ele);
 
-                UInt32 Touch_Currnt = (UInt32)pdoList[13];
+                UInt32 Touch_Currnt = pdoList[13];
                 UInt32 LowtouchCrnt = (Touch_Currnt & 0x1);
                 UInt32 GndPin_Supp = (Touch_Currnt >> 1) & 0x1;
                 UInt32 GndPin_Intent = (Touch_Currnt >> 2) & 0x1;
@@ -2445,10 +2445,10 @@ namespace BeltaRex
                 if (GndPin_Intent == 1)
                     StrGndPinIntent = "Ground Pin Intended for Protective Earth";
 
-                parent_ele = new PDOElement(PDOEnum.Touch_Current, (uint)Touch_Currnt, (double)Touch_Currnt, "");
-                parent_ele.SubElementList.Add(new PDOElement(PDOEnum.Low_Touch_Crnt, (uint)LowtouchCrnt, (double)LowtouchCrnt, StrLowtouchCrnt));
-                parent_ele.SubElementList.Add(new PDOElement(PDOEnum.Ground_pin_Support, (uint)GndPin_Supp, (double)GndPin_Supp, StrGndPin_Supp));
-                parent_ele.SubElementList.Add(new PDOElement(PDOEnum.Ground_pin_ProtEarth, (uint)GndPin_Intent, (double)GndPin_Intent, StrGndPinIntent));
+                parent_ele = new PDOElement(PDOEnum.Touch_Current, Touch_Currnt, Touch_Currnt, "");
+                parent_ele.SubElementList.Add(new PDOElement(PDOEnum.Low_Touch_Crnt, LowtouchCrnt, LowtouchCrnt, StrLowtouchCrnt));
+                parent_ele.SubElementList.Add(new PDOElement(PDOEnum.Ground_pin_Support, GndPin_Supp, GndPin_Supp, StrGndPin_Supp));
+                parent_ele.SubElementList.Add(new PDOElement(PDOEnum.Ground_pin_ProtEarth, GndPin_Intent, GndPin_Intent, StrGndPinIntent));
 
                 pdoObj.ElementList.Add(parent_ele);
 
@@ -2461,7 +2461,7 @@ namespace BeltaRex
 
 
 
-                UInt32 Touchtemp = (UInt32)pdoList[20];
+                UInt32 Touchtemp = pdoList[20];
                 String StrTouchtemp = "Reserved";
                 if (Touchtemp == 0)
                     StrTouchtemp = "default";
@@ -2471,11 +2471,11 @@ namespace BeltaRex
                     StrTouchtemp = "TS2";
 
                 String strTouchtempstr = "TT:Temp(" + StrTouchtemp + ")";
-                pdoObj.ElementList.Add(new PDOElement(PDOEnum.Touch_Temp, (uint)Touchtemp, (double)Touchtemp, strTouchtempstr));
+                pdoObj.ElementList.Add(new PDOElement(PDOEnum.Touch_Temp, Touchtemp, Touchtemp, strTouchtempstr));
 
 
 
-                UInt32 Source_Input = (UInt32)pdoList[21];
+                UInt32 Source_Input = pdoList[21];
                 UInt32 Extrn_Supply = (Source_Input) & 0x1;
                 UInt32 Unsnstr_Cons = (Source_Input >> 1) & 0x1;
                 UInt32 Intr_Batt = (Source_Input >> 2) & 0x1;
@@ -2491,37 +2491,37 @@ namespace BeltaRex
                 if (Intr_Batt == 1)
                     StrIntrBatt = "Internal Battery Present";
 
-                parent_ele = new PDOElement(PDOEnum.Source_Inputs, (uint)Source_Input, (double)Source_Input, "");
-                parent_ele.SubElementList.Add(new PDOElement(PDOEnum.External_Supply, (uint)Extrn_Supply, (double)Extrn_Supply, StrExtSupply));
-                parent_ele.SubElementList.Add(new PDOElement(PDOEnum.Extrn_Supply_Constrain, (uint)Unsnstr_Cons, (double)Unsnstr_Cons, StrUnsnCons));
-                parent_ele.SubElementList.Add(new PDOElement(PDOEnum.Internal_battery, (uint)Intr_Batt, (double)Intr_Batt, StrIntrBatt));
+                parent_ele = new PDOElement(PDOEnum.Source_Inputs, Source_Input, Source_Input, "");
+                parent_ele.SubElementList.Add(new PDOElement(PDOEnum.External_Supply, Extrn_Supply, Extrn_Supply, StrExtSupply));
+                parent_ele.SubElementList.Add(new PDOElement(PDOEnum.Extrn_Supply_Constrain, Unsnstr_Cons, Unsnstr_Cons, StrUnsnCons));
+                parent_ele.SubElementList.Add(new PDOElement(PDOEnum.Internal_battery, Intr_Batt, Intr_Batt, StrIntrBatt));
                 pdoObj.ElementList.Add(parent_ele);
 
                 if (DataSize > 22)
                 {
-                    UInt32 Batteries = (UInt32)pdoList[22];
+                    UInt32 Batteries = pdoList[22];
                     UInt32 HotSwappable = (Batteries >> 4) & 0xF;
                     UInt32 Fixed = (Batteries) & 0xF;
                     String strHotSwappable = "HS:(" + HotSwappable.ToString() + ")";
                     String strFixed = "FB:(" + Fixed.ToString() + ")";
 
-                    parent_ele = new PDOElement(PDOEnum.Batteries, (uint)Batteries, (double)Batteries, "");
-                    parent_ele.SubElementList.Add(new PDOElement(PDOEnum.Hot_Swap_Batteries, (uint)HotSwappable, (double)HotSwappable, strHotSwappable));
-                    parent_ele.SubElementList.Add(new PDOElement(PDOEnum.Fixed_Batteries, (uint)Fixed, (double)Fixed, strFixed));
+                    parent_ele = new PDOElement(PDOEnum.Batteries, Batteries, Batteries, "");
+                    parent_ele.SubElementList.Add(new PDOElement(PDOEnum.Hot_Swap_Batteries, HotSwappable, HotSwappable, strHotSwappable));
+                    parent_ele.SubElementList.Add(new PDOElement(PDOEnum.Fixed_Batteries, Fixed, Fixed, strFixed));
                     pdoObj.ElementList.Add(parent_ele);
                 }
 
                 if (DataSize > 23)
                 {
-                    UInt32 maxPwr = (UInt32)pdoList[23];
+                    UInt32 maxPwr = pdoList[23];
                     UInt32 ratePDP = (maxPwr) & 0x7F;
                     UInt32 apdo = (maxPwr >> 7) & 0x1;
 
                     String strratedPDp = "Source rated_PDP:(" + ratePDP.ToString() + ")";
 
-                    parent_ele = new PDOElement(PDOEnum.Source_PDP, (uint)maxPwr, (double)maxPwr, "");
-                    parent_ele.SubElementList.Add(new PDOElement(PDOEnum.Source_PDP, (uint)ratePDP, (double)ratePDP, strratedPDp));
-                    parent_ele.SubElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)apdo, (double)apdo, ""));
+                    parent_ele = new PDOElement(PDOEnum.Source_PDP, maxPwr, maxPwr, "");
+                    parent_ele.SubElementList.Add(new PDOElement(PDOEnum.Source_PDP, ratePDP, ratePDP, strratedPDp));
+                    parent_ele.SubElementList.Add(new PDOElement(PDOEnum.Reserved, apdo, apdo, ""));
                     pdoObj.ElementList.Add(parent_ele);
                 }
             }
@@ -2547,7 +2547,7 @@ namespace BeltaRex
 
                 sOverLoadValuePercentage = "OL_percent(" + fOverLoadValuePercentage.ToString("#0.##") + "%);";
                 UInt32 OverLoadPeroiod = (uipeak >> 5) & 0x3F;
-                double fOverLoadPeroiodSec = (double)OverLoadPeroiod * 0.02;
+                double fOverLoadPeroiodSec = OverLoadPeroiod * 0.02;
                 sOverLoadPeroiod = "OL_period(" + fOverLoadPeroiodSec.ToString("#0.###") + "s);";
 
                 UInt32 DutyCyclePercentage = (uipeak >> 11) & 0xF;
@@ -2557,11 +2557,11 @@ namespace BeltaRex
                 UInt32 VbusDrop = (uipeak >> 15) & 0x1;
                 sVbusDrop = "VbusDrop:(" + VbusDrop.ToString() + ");";
 
-                pdoElement = new PDOElement(PeakcrntIndex, (uint)uipeak, (double)uipeak, "");
-                pdoElement.SubElementList.Add(new PDOElement(PDOEnum.Overload_percent, (uint)OverLoadValuePercentage, (double)fOverLoadValuePercentage, sOverLoadValuePercentage));
-                pdoElement.SubElementList.Add(new PDOElement(PDOEnum.Overload_Time, (uint)OverLoadPeroiod, (double)fOverLoadPeroiodSec, sOverLoadPeroiod));
-                pdoElement.SubElementList.Add(new PDOElement(PDOEnum.Duty_Cycle, (uint)DutyCyclePercentage, (double)fDutyCyclePercentage, sDutyCyclePercentage));
-                pdoElement.SubElementList.Add(new PDOElement(PDOEnum.VbusDrop, (uint)VbusDrop, (double)VbusDrop, sVbusDrop));
+                pdoElement = new PDOElement(PeakcrntIndex, uipeak, uipeak, "");
+                pdoElement.SubElementList.Add(new PDOElement(PDOEnum.Overload_percent, OverLoadValuePercentage, (double)fOverLoadValuePercentage, sOverLoadValuePercentage));
+                pdoElement.SubElementList.Add(new PDOElement(PDOEnum.Overload_Time, OverLoadPeroiod, (double)fOverLoadPeroiodSec, sOverLoadPeroiod));
+                pdoElement.SubElementList.Add(new PDOElement(PDOEnum.Duty_Cycle, DutyCyclePercentage, (double)fDutyCyclePercentage, sDutyCyclePercentage));
+                pdoElement.SubElementList.Add(new PDOElement(PDOEnum.VbusDrop, VbusDrop, VbusDrop, sVbusDrop));
             }
             catch (System.Exception x)
             {
@@ -2587,10 +2587,10 @@ namespace BeltaRex
                     strInternal_Temp += "Temp<2˚C";
                 else if (Internaltemp > 0x01 && Internaltemp <= 0xFF)
                     strInternal_Temp = strInternal_Temp + (Internaltemp).ToString() + "˚C";
-                pdoObj.ElementList.Add(new PDOElement(PDOEnum.Internal_Temp, (uint)Internaltemp, (double)Internaltemp, strInternal_Temp));
+                pdoObj.ElementList.Add(new PDOElement(PDOEnum.Internal_Temp, Internaltemp, Internaltemp, strInternal_Temp));
 
 
-                UInt32 Present_Input = (uint)pdoList[1];
+                UInt32 Present_Input = pdoList[1];
                 UInt32 Externalpow = (Present_Input >> 1) & 0x1;
                 UInt32 Supply_Type = (Present_Input >> 2) & 0x1;
                 UInt32 Intrbattpow = (Present_Input >> 3) & 0x1;
@@ -2616,15 +2616,15 @@ namespace BeltaRex
                 if (Intrnpow == 1)
                     strIntrPow = "Internal_Power:Non-Battery";
 
-                PDOElement parent_ele = new PDOElement(PDOEnum.Present_Input, (uint)Present_Input, (double)Present_Input, "");
-                parent_ele.SubElementList.Add(new PDOElement(PDOEnum.Externally_Powered, (uint)Externalpow, (double)Externalpow, strExtrnl));
+                PDOElement parent_ele = new PDOElement(PDOEnum.Present_Input, Present_Input, Present_Input, "");
+                parent_ele.SubElementList.Add(new PDOElement(PDOEnum.Externally_Powered, Externalpow, Externalpow, strExtrnl));
                 if (Externalpow == 1)
-                    parent_ele.SubElementList.Add(new PDOElement(PDOEnum.Supply_Type, (uint)Supply_Type, (double)Supply_Type, strSuplyType));
+                    parent_ele.SubElementList.Add(new PDOElement(PDOEnum.Supply_Type, Supply_Type, Supply_Type, strSuplyType));
                 else
-                    parent_ele.SubElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)Reserved5, (double)Reserved5, ""));
+                    parent_ele.SubElementList.Add(new PDOElement(PDOEnum.Reserved, Reserved5, Reserved5, ""));
 
-                parent_ele.SubElementList.Add(new PDOElement(PDOEnum.Internal_battery, (uint)Intrbattpow, (double)Intrbattpow, strIntrBatt));
-                parent_ele.SubElementList.Add(new PDOElement(PDOEnum.Internal_battery, (uint)Intrnpow, (double)Intrnpow, strIntrPow));
+                parent_ele.SubElementList.Add(new PDOElement(PDOEnum.Internal_battery, Intrbattpow, Intrbattpow, strIntrBatt));
+                parent_ele.SubElementList.Add(new PDOElement(PDOEnum.Internal_battery, Intrnpow, Intrnpow, strIntrPow));
                 pdoObj.ElementList.Add(parent_ele);
 
                 if (Datasize >= 3)
@@ -2639,12 +2639,12 @@ namespace BeltaRex
                         string strHotSwappable = "HS:(" + HotSwappable.ToString() + ")";
                         string strFixed = "FB:(" + Fixed.ToString() + ")";
 
-                        Bt_ele = new PDOElement(PDOEnum.Present_Battery_Input, (uint)Present_Btt_Input, (double)Present_Btt_Input, "");
-                        Bt_ele.SubElementList.Add(new PDOElement(PDOEnum.Hot_Swap_Batteries, (uint)HotSwappable, (double)HotSwappable, strHotSwappable));
-                        Bt_ele.SubElementList.Add(new PDOElement(PDOEnum.Fixed_Batteries, (uint)Fixed, (double)Fixed, strFixed));
+                        Bt_ele = new PDOElement(PDOEnum.Present_Battery_Input, Present_Btt_Input, Present_Btt_Input, "");
+                        Bt_ele.SubElementList.Add(new PDOElement(PDOEnum.Hot_Swap_Batteries, HotSwappable, HotSwappable, strHotSwappable));
+                        Bt_ele.SubElementList.Add(new PDOElement(PDOEnum.Fixed_Batteries, Fixed, Fixed, strFixed));
                     }
                     else
-                        Bt_ele = new PDOElement(PDOEnum.Reserved, (uint)Reserved5, (double)Reserved5, "");
+                        Bt_ele = new PDOElement(PDOEnum.Reserved, Reserved5, Reserved5, "");
                     pdoObj.ElementList.Add(Bt_ele);
                 }
 
@@ -2670,15 +2670,15 @@ namespace BeltaRex
                     if (Mode == 1)
                         strMode = "CF(set), CV(clear);";
 
-                    PDOElement Bt_ele = new PDOElement(PDOEnum.Event_Flags, (uint)Evt_flags, (double)Evt_flags, "");
-                    Bt_ele.SubElementList.Add(new PDOElement(PDOEnum.OCP_Event, (uint)OCP_E_Evt, (double)OCP_E_Evt, strOCP_E_Evt));
-                    Bt_ele.SubElementList.Add(new PDOElement(PDOEnum.OTP_Event, (uint)OTP_E_Evt, (double)OTP_E_Evt, strOTP_E_Evt));
+                    PDOElement Bt_ele = new PDOElement(PDOEnum.Event_Flags, Evt_flags, Evt_flags, "");
+                    Bt_ele.SubElementList.Add(new PDOElement(PDOEnum.OCP_Event, OCP_E_Evt, OCP_E_Evt, strOCP_E_Evt));
+                    Bt_ele.SubElementList.Add(new PDOElement(PDOEnum.OTP_Event, OTP_E_Evt, OTP_E_Evt, strOTP_E_Evt));
                     if (portrole == Port_Power_Role.Sink)
-                        Bt_ele.SubElementList.Add(new PDOElement(PDOEnum.OVP_Event, (uint)OVP_E_Evt, (double)OVP_E_Evt, strOVP_E_Evt));
+                        Bt_ele.SubElementList.Add(new PDOElement(PDOEnum.OVP_Event, OVP_E_Evt, OVP_E_Evt, strOVP_E_Evt));
                     else
-                        Bt_ele.SubElementList.Add(new PDOElement(PDOEnum.Reserved, (uint)Reserved5, (double)Reserved5, ""));
+                        Bt_ele.SubElementList.Add(new PDOElement(PDOEnum.Reserved, Reserved5, Reserved5, ""));
 
-                    Bt_ele.SubElementList.Add(new PDOElement(PDOEnum.Mode, (uint)Mode, (double)Mode, strMode));
+                    Bt_ele.SubElementList.Add(new PDOElement(PDOEnum.Mode, Mode, Mode, strMode));
                     pdoObj.ElementList.Add(Bt_ele);
                 }
 
@@ -2697,8 +2697,8 @@ namespace BeltaRex
                         strTempstatus = "Over_Temp";
 
 
-                    PDOElement Bt_ele = new PDOElement(PDOEnum.Temperature, (uint)Temp_Status, (double)Temp_Status, "");
-                    Bt_ele.SubElementList.Add(new PDOElement(PDOEnum.Temperature, (uint)Temp, (double)Temp, strTempstatus));
+                    PDOElement Bt_ele = new PDOElement(PDOEnum.Temperature, Temp_Status, Temp_Status, "");
+                    Bt_ele.SubElementList.Add(new PDOElement(PDOEnum.Temperature, Temp, Temp, strTempstatus));
                     pdoObj.ElementList.Add(Bt_ele);
                 }
             }
@@ -2717,7 +2717,7 @@ namespace BeltaRex
             try
             {
                 pdoObj = new PDOData("");
-                UInt32 Batteries = (UInt32)pdoList[0];
+                UInt32 Batteries = pdoList[0];
 
                 string strBattery = "";
                 if (Batteries >= 0x00 && Batteries <= 0x03)
@@ -2726,7 +2726,7 @@ namespace BeltaRex
                     strBattery += "Hot_Swappable batteries:";
 
                 strBattery += Batteries.ToString();
-                PDOElement parent_ele = new PDOElement(PDOEnum.Batteries, (uint)Batteries, (double)Batteries, strBattery);
+                PDOElement parent_ele = new PDOElement(PDOEnum.Batteries, Batteries, Batteries, strBattery);
 
                 pdoObj.ElementList.Add(parent_ele);
             }
@@ -2745,7 +2745,7 @@ namespace BeltaRex
             try
             {
                 pdoObj = new PDOData("");
-                UInt32 Batteries = (UInt32)pdoList[0];
+                UInt32 Batteries = pdoList[0];
 
                 string strBattery = "";
                 if (Batteries >= 0x00 && Batteries <= 0x03)
@@ -2754,7 +2754,7 @@ namespace BeltaRex
                     strBattery += "Hot_Swappable batteries:";
 
                 strBattery += Batteries.ToString();
-                PDOElement parent_ele = new PDOElement(PDOEnum.Batteries, (uint)Batteries, (double)Batteries, strBattery);
+                PDOElement parent_ele = new PDOElement(PDOEnum.Batteries, Batteries, Batteries, strBattery);
 
                 pdoObj.ElementList.Add(parent_ele);
             }
@@ -2776,42 +2776,42 @@ namespace BeltaRex
                 UInt32 VenderID = (((UInt32)pdoList[1]) << 8 | pdoList[0]);
                 UInt32 ProductID = (((UInt32)pdoList[3]) << 8 | pdoList[2]);
 
-                pdoObj.ElementList.Add(new PDOElement(PDOEnum.Vendor_ID, (uint)VenderID, (double)VenderID, ""));
-                pdoObj.ElementList.Add(new PDOElement(PDOEnum.Product_ID, (uint)ProductID, (double)ProductID, ""));
+                pdoObj.ElementList.Add(new PDOElement(PDOEnum.Vendor_ID, VenderID, VenderID, ""));
+                pdoObj.ElementList.Add(new PDOElement(PDOEnum.Product_ID, ProductID, ProductID, ""));
 
                 //Battery_Design_Capacity
                 UInt32 Battery_Design_Capacity = ((((UInt32)pdoList[5]) << 8 | pdoList[4]));
-                double BATTerminal_Ref = (double)Battery_Design_Capacity * 0.1;
+                double BATTerminal_Ref = Battery_Design_Capacity * 0.1;
                 string StrBath_Des_Cap = "";
                 if (Battery_Design_Capacity == 0)
                     StrBath_Des_Cap += "Battery not present;";
                 else if (Battery_Design_Capacity == 0xffff)
                     StrBath_Des_Cap += "Design Capacity Unknown";
 
-                PDOElement parent_ele = new PDOElement(PDOEnum.Battery_Design_capacity, (uint)Battery_Design_Capacity, (double)BATTerminal_Ref, "");
-                parent_ele.SubElementList.Add(new PDOElement(PDOEnum.Battery_Design_capacity, (uint)Battery_Design_Capacity, (double)BATTerminal_Ref, StrBath_Des_Cap));
+                PDOElement parent_ele = new PDOElement(PDOEnum.Battery_Design_capacity, Battery_Design_Capacity, (double)BATTerminal_Ref, "");
+                parent_ele.SubElementList.Add(new PDOElement(PDOEnum.Battery_Design_capacity, Battery_Design_Capacity, (double)BATTerminal_Ref, StrBath_Des_Cap));
                 pdoObj.ElementList.Add(parent_ele);
 
                 UInt32 Last_FullCharge_Capacity = ((((UInt32)pdoList[7]) << 8 | pdoList[6]));
-                double BATTInternal_Ref = (double)Last_FullCharge_Capacity * 0.1;
+                double BATTInternal_Ref = Last_FullCharge_Capacity * 0.1;
                 string StrLast_FullCharge_Capacity = "";
                 if (Last_FullCharge_Capacity == 0)
                     StrLast_FullCharge_Capacity += "Battery not present;";
                 else if (Last_FullCharge_Capacity == 0xffff)
                     StrLast_FullCharge_Capacity += "Last Full charge Capacity Unknown";
 
-                parent_ele = new PDOElement(PDOEnum.Battery_Last_FullCharge_capacity, (uint)Last_FullCharge_Capacity, (double)BATTInternal_Ref, "");
-                parent_ele.SubElementList.Add(new PDOElement(PDOEnum.Battery_Last_FullCharge_capacity, (uint)Last_FullCharge_Capacity, (double)BATTInternal_Ref, StrLast_FullCharge_Capacity));
+                parent_ele = new PDOElement(PDOEnum.Battery_Last_FullCharge_capacity, Last_FullCharge_Capacity, (double)BATTInternal_Ref, "");
+                parent_ele.SubElementList.Add(new PDOElement(PDOEnum.Battery_Last_FullCharge_capacity, Last_FullCharge_Capacity, (double)BATTInternal_Ref, StrLast_FullCharge_Capacity));
                 pdoObj.ElementList.Add(parent_ele);
 
-                UInt32 Battery_Type = (UInt32)pdoList[8];
+                UInt32 Battery_Type = pdoList[8];
                 UInt32 Batt_Type = Battery_Type & 0x1;
                 string StrBatt_Type = "";
 
                 if (Batt_Type == 1)
                     StrBatt_Type += "Invalid battery ref";
 
-                pdoObj.ElementList.Add(new PDOElement(PDOEnum.Battery_Type, (uint)Battery_Type, (double)Battery_Type, StrBatt_Type));
+                pdoObj.ElementList.Add(new PDOElement(PDOEnum.Battery_Type, Battery_Type, Battery_Type, StrBatt_Type));
             }
             catch (System.Exception x)
             {
@@ -2828,7 +2828,7 @@ namespace BeltaRex
             try
             {
                 pdoObj = new PDOData("");
-                UInt32 Manufacturer_info_Target = (UInt32)pdoList[0];
+                UInt32 Manufacturer_info_Target = pdoList[0];
 
                 string StrManufacturer_info_Target = "Reserved";
                 if (Manufacturer_info_Target == 0)
@@ -2836,10 +2836,10 @@ namespace BeltaRex
                 if (Manufacturer_info_Target == 1)
                     StrManufacturer_info_Target = "Battery";
 
-                pdoObj.ElementList.Add(new PDOElement(PDOEnum.Manufacturer_info_Target, (uint)Manufacturer_info_Target, (double)Manufacturer_info_Target, StrManufacturer_info_Target));
+                pdoObj.ElementList.Add(new PDOElement(PDOEnum.Manufacturer_info_Target, Manufacturer_info_Target, Manufacturer_info_Target, StrManufacturer_info_Target));
 
 
-                UInt32 Manufacturer_info_Ref = (UInt32)pdoList[1];
+                UInt32 Manufacturer_info_Ref = pdoList[1];
                 UInt32 HotSwappable = (Manufacturer_info_Ref >> 4) & 0xF;
                 UInt32 Fixed = (Manufacturer_info_Ref) & 0xF;
                 string struct_info_Ref = "Reserved";
@@ -2850,13 +2850,13 @@ namespace BeltaRex
                 {
                     struct_info_Ref = "HS:(" + HotSwappable.ToString() + "); FB:(" + Fixed.ToString() + ")";
 
-                    parent_ele = new PDOElement(PDOEnum.Manufacturer_info_Ref, (uint)Manufacturer_info_Ref, (double)Manufacturer_info_Ref, struct_info_Ref);
-                    parent_ele.SubElementList.Add(new PDOElement(PDOEnum.Fixed_Batteries, (uint)Fixed, (double)Fixed, ""));
-                    parent_ele.SubElementList.Add(new PDOElement(PDOEnum.Hot_Swap_Batteries, (uint)HotSwappable, (double)HotSwappable, ""));
+                    parent_ele = new PDOElement(PDOEnum.Manufacturer_info_Ref, Manufacturer_info_Ref, Manufacturer_info_Ref, struct_info_Ref);
+                    parent_ele.SubElementList.Add(new PDOElement(PDOEnum.Fixed_Batteries, Fixed, Fixed, ""));
+                    parent_ele.SubElementList.Add(new PDOElement(PDOEnum.Hot_Swap_Batteries, HotSwappable, HotSwappable, ""));
 
                 }
                 else
-                    parent_ele = new PDOElement(PDOEnum.Reserved, (uint)reserved, (double)reserved, "");
+                    parent_ele = new PDOElement(PDOEnum.Reserved, reserved, reserved, "");
 
                 pdoObj.ElementList.Add(parent_ele);
             }
@@ -2880,12 +2880,12 @@ namespace BeltaRex
                 UInt32 ProductID = (((UInt32)pdoList[3]) << 8 | pdoList[2]);
 
 
-                pdoObj.ElementList.Add(new PDOElement(PDOEnum.Vendor_ID, (uint)VenderID, (double)VenderID, ""));
-                pdoObj.ElementList.Add(new PDOElement(PDOEnum.Product_ID, (uint)ProductID, (double)ProductID, ""));
+                pdoObj.ElementList.Add(new PDOElement(PDOEnum.Vendor_ID, VenderID, VenderID, ""));
+                pdoObj.ElementList.Add(new PDOElement(PDOEnum.Product_ID, ProductID, ProductID, ""));
 
                 for (int i = 4; i < pdoList.Count; i++)
                 {
-                    pdoObj.ElementList.Add(new PDOElement(PDOEnum.Manufacturer_String, (uint)pdoList[i], (double)pdoList[i], Convert.ToChar(pdoList[i]).ToString()));
+                    pdoObj.ElementList.Add(new PDOElement(PDOEnum.Manufacturer_String, pdoList[i], pdoList[i], Convert.ToChar(pdoList[i]).ToString()));
                 }
             }
             catch (System.Exception x)
@@ -2906,7 +2906,7 @@ namespace BeltaRex
 
                 for (int i = 0; i < pdoList.Count; i++)
                 {
-                    pdoObj.ElementList.Add(new PDOElement(PDOEnum.Security_Req_Data_Block, (uint)pdoList[i], (double)pdoList[i], ""));
+                    pdoObj.ElementList.Add(new PDOElement(PDOEnum.Security_Req_Data_Block, pdoList[i], pdoList[i], ""));
                 }
             }
             catch (System.Exception x)
@@ -2927,7 +2927,7 @@ namespace BeltaRex
 
                 for (int i = 0; i < pdoList.Count; i++)
                 {
-                    pdoObj.ElementList.Add(new PDOElement(PDOEnum.Security_Resp_Data_Block, (uint)pdoList[i], (double)pdoList[i], ""));
+                    pdoObj.ElementList.Add(new PDOElement(PDOEnum.Security_Resp_Data_Block, pdoList[i], pdoList[i], ""));
                 }
             }
             catch (System.Exception x)
@@ -2948,7 +2948,7 @@ namespace BeltaRex
 
                 for (int i = 0; i < pdoList.Count; i++)
                 {
-                    pdoObj.ElementList.Add(new PDOElement(PDOEnum.Firmware_Update_Req_Data_Block, (uint)pdoList[i], (double)pdoList[i], ""));
+                    pdoObj.ElementList.Add(new PDOElement(PDOEnum.Firmware_Update_Req_Data_Block, pdoList[i], pdoList[i], ""));
                 }
             }
             catch (System.Exception x)
@@ -2968,7 +2968,7 @@ namespace BeltaRex
 
                 for (int i = 0; i < pdoList.Count; i++)
                 {
-                    pdoObj.ElementList.Add(new PDOElement(PDOEnum.Firmware_Update_Resp_Data_Block, (uint)pdoList[i], (double)pdoList[i], ""));
+                    pdoObj.ElementList.Add(new PDOElement(PDOEnum.Firmware_Update_Resp_Data_Block, pdoList[i], pdoList[i], ""));
                 }
             }
             catch (System.Exception x)
@@ -2992,8 +2992,8 @@ namespace BeltaRex
                 if (OutputVoltage == 0xFFFF)
                     StrOut_Voltage = "Source Not support";
 
-                PDOElement parent = new PDOElement(PDOEnum.Output_Voltage, (uint)OutputVoltage, (double)Out_Voltage, "");
-                parent.SubElementList.Add(new PDOElement(PDOEnum.Output_Voltage, (uint)OutputVoltage, (double)Out_Voltage, StrOut_Voltage));
+                PDOElement parent = new PDOElement(PDOEnum.Output_Voltage, OutputVoltage, (double)Out_Voltage, "");
+                parent.SubElementList.Add(new PDOElement(PDOEnum.Output_Voltage, OutputVoltage, (double)Out_Voltage, StrOut_Voltage));
                 pdoObj.ElementList.Add(parent);
 
                 UInt32 OutputmaxCurrent = pdoList[2];
@@ -3003,8 +3003,8 @@ namespace BeltaRex
                 if (OutputmaxCurrent == 0xFF)
                     StrOp_Current = "Source Not support";
 
-                PDOElement current = new PDOElement(PDOEnum.Output_Current, (uint)OutputmaxCurrent, (double)op_Current, "");
-                current.SubElementList.Add(new PDOElement(PDOEnum.Output_Current, (uint)OutputmaxCurrent, (double)op_Current, StrOp_Current));
+                PDOElement current = new PDOElement(PDOEnum.Output_Current, OutputmaxCurrent, (double)op_Current, "");
+                current.SubElementList.Add(new PDOElement(PDOEnum.Output_Current, OutputmaxCurrent, (double)op_Current, StrOp_Current));
                 pdoObj.ElementList.Add(current);
 
                 UInt32 Real_Time_Flags = pdoList[3];
@@ -3019,8 +3019,8 @@ namespace BeltaRex
                 if (TemperatureStatus == 0x03)
                     strtempstat = "Over_Temp";
 
-                PDOElement temstat = new PDOElement(PDOEnum.Temperature, (uint)Real_Time_Flags, (double)Real_Time_Flags, "");
-                temstat.SubElementList.Add(new PDOElement(PDOEnum.Temperature, (uint)TemperatureStatus, (double)TemperatureStatus, strtempstat));
+                PDOElement temstat = new PDOElement(PDOEnum.Temperature, Real_Time_Flags, Real_Time_Flags, "");
+                temstat.SubElementList.Add(new PDOElement(PDOEnum.Temperature, TemperatureStatus, TemperatureStatus, strtempstat));
                 pdoObj.ElementList.Add(temstat);
 
             }
@@ -3042,7 +3042,7 @@ namespace BeltaRex
 
                 for (int i = 0; i < pdoList.Count; i++)
                 {
-                    pdoObj.ElementList.Add(new PDOElement(PDOEnum.Country_Code, (uint)pdoList[i], (double)pdoList[i], ""));
+                    pdoObj.ElementList.Add(new PDOElement(PDOEnum.Country_Code, pdoList[i], pdoList[i], ""));
                 }
             }
             catch (System.Exception x)
@@ -3063,7 +3063,7 @@ namespace BeltaRex
             
                 for (int i = 0; i < pdoList.Count; i++)
                 {
-                    pdoObj.ElementList.Add(new PDOElement(PDOEnum.Country_Code, (uint)pdoList[i], (double)pdoList[i], ""));
+                    pdoObj.ElementList.Add(new PDOElement(PDOEnum.Country_Code, pdoList[i], pdoList[i], ""));
                 }
             }
             catch (System.Exception x)

@@ -46,8 +46,8 @@ namespace BeltaRex
             try
             {
                 UInt32 header = (UInt32)(iMsg);
-                header = (uint)((uint)header | (((UInt32)(iSpecRev & 0x3)) << 6));
-                header = (uint)((uint)header | (((UInt32)(iNoDataObj & 0x7)) << 12));
+                header = header | (((UInt32)(iSpecRev & 0x3)) << 6);
+                header = header | (((UInt32)(iNoDataObj & 0x7)) << 12);
                 if (isExd)
                     header = (header | 0x8000); // extended bit
                 MsgHdrPld.Add((byte)(header & 0xFF));

@@ -80,7 +80,7 @@ namespace BeltaRex
                         if (0 != mByte)
                         {
                             List<byte> timerlist = new List<byte>();
-                            if ((Int64)(lenMhMT + 1) <= (Int64)(byteArr.Count - (iRByte + 1)))
+                            if (lenMhMT + 1 <= byteArr.Count - (iRByte + 1))
                             {
                                 byte sByte = byteArr[iRByte + 1];
                                 lenMhMT = lenMhMT - 8;
@@ -121,7 +121,7 @@ namespace BeltaRex
 
                 if (byteArr.Count >= 3)
                 {
-                    uiMsgHdr = (UInt32)(byteArr[0]);
+                    uiMsgHdr = byteArr[0];
                     uiMsgType = uiMsgHdr & 0x7;
                     uiMsgStatus = (uiMsgHdr >> 3) & 0x7;
                     if (uiMsgType == (UInt32)SOP_TYPE.HARD_RESET)

@@ -284,7 +284,7 @@ namespace BeltaRex
                 m_DebugLog.WriteToDebugLogger(DebugType.STATUS, "BRIVATRAUsbPDContorllerLib: FlashFPGA -> FLashReadID()" + e, null);
             }
 
-            return (byte)(data1[1]);
+            return data1[1];
         
         
         }
