@@ -147,10 +147,10 @@ namespace AuxControl_C2
 
         public void SetBitRateCapability(String strBitRate)
         {
-            Byte strBitRateCap = 0x06;
+            Byte bBitRateCap = 0x06;
             double dBitRate = double.Parse(strBitRate);
-            strBitRateCap = (byte)(((int)(dBitRate * 100)) / 27);
-            WriteDPCD(0x01, strBitRateCap);
+            bBitRateCap = (byte)(((int)(dBitRate * 100)) / 27);
+            WriteDPCD(0x01, bBitRateCap);
         }
 
         public Boolean RequestSignal(String strTestPattern,
@@ -504,10 +504,10 @@ namespace AuxControl_C2
         //Set Data Rate
         public int SetDataRateDPCD(String strBitRate)
         {
-            Byte strBitRateCap = 0x06;
+            Byte bBitRateCap = 0x06;
             double dBitRate = double.Parse(strBitRate);
-            strBitRateCap = (byte)(((int)(dBitRate * 100)) / 27);
-            return WriteDPCD(0x219, strBitRateCap);
+            bBitRateCap = (byte)(((int)(dBitRate * 100)) / 27);
+            return WriteDPCD(0x219, bBitRateCap);
         }
 
         //Sets the Lane count of link
@@ -930,10 +930,10 @@ namespace AuxControl_C2
             String strStandard = strDPCTSVersion.Replace(".", "");
 
             String strMaxData = "06";
-            Byte strBitRateCap = 0x06;
+            Byte bBitRateCap = 0x06;
             double dBitRate = double.Parse(strMaxLinkRate.Replace("Gbps", "").Replace(" ", ""));
-            strBitRateCap = (byte)(((int)(dBitRate * 100)) / 27);
-            strMaxData = strBitRateCap.ToString("X2");
+            bBitRateCap = (byte)(((int)(dBitRate * 100)) / 27);
+            strMaxData = bBitRateCap.ToString("X2");
             if (strMaxData.Length == 1)
                 strMaxData = "0" + strMaxData;
             String strLane = "0" + short.Parse(strMaxLaneCount);
@@ -1097,7 +1097,7 @@ namespace AuxControl_C2
         public int SetAUXLevel(int AUXLevel)
         {
             List<int> LevelArray = new List<int>();
-            List<int> LevelArray2 = new List<int>();
+            List<int> LevelThresholds = new List<int>();
 
             LevelArray.Add(4);
             LevelArray.Add(8);
@@ -1114,24 +1114,24 @@ namespace AuxControl_C2
             LevelArray.Add(160);
 
 
-            LevelArray2.Add(30);
-            LevelArray2.Add(70);
-            LevelArray2.Add(90);
-            LevelArray2.Add(140);
-            LevelArray2.Add(220);
-            LevelArray2.Add(300);
-            LevelArray2.Add(370);
-            LevelArray2.Add(460);
-            LevelArray2.Add(620);
-            LevelArray2.Add(790);
-            LevelArray2.Add(960);
-            LevelArray2.Add(1270);
-            LevelArray2.Add(1580);
+            LevelThresholds.Add(30);
+            LevelThresholds.Add(70);
+            LevelThresholds.Add(90);
+            LevelThresholds.Add(140);
+            LevelThresholds.Add(220);
+            LevelThresholds.Add(300);
+            LevelThresholds.Add(370);
+            LevelThresholds.Add(460);
+            LevelThresholds.Add(620);
+            LevelThresholds.Add(790);
+            LevelThresholds.Add(960);
+            LevelThresholds.Add(1270);
+            LevelThresholds.Add(1580);
 
             int iCorrectLevel = 1000;
-            for (int i = 0; i < LevelArray2.Count - 1; i++)
+            for (int i = 0; i < LevelThresholds.Count - 1; i++)
             {
-                if ((AUXLevel >= LevelArray2[i]) && (AUXLevel < LevelArray2[i + 1]))
+                if ((AUXLevel >= LevelThresholds[i]) && (AUXLevel < LevelThresholds[i + 1]))
                 {
                     iCorrectLevel = LevelArray[i];
                 }

@@ -73,19 +73,19 @@ namespace BeltaRex
             {
                 int cnt = 0;
                 LstK lstDevList = new LstK(KLST_FLAG.NONE);
-                List<KLST_DEVINFO_HANDLE> lstDevList1 = new List<KLST_DEVINFO_HANDLE>();
+                List<KLST_DEVINFO_HANDLE> lstDevInfo = new List<KLST_DEVINFO_HANDLE>();
                 lstDevList.Count(ref cnt);
 
                 while (lstDevList.MoveNext(out deviceInfo))
                 {
-                    lstDevList1.Add(deviceInfo);
+                    lstDevInfo.Add(deviceInfo);
                 }
 
-                for (int iIndex = 0; iIndex < lstDevList1.Count; iIndex++)
+                for (int iIndex = 0; iIndex < lstDevInfo.Count; iIndex++)
                 {
-                    if (lstDevList1[iIndex].Common.Vid == 0x227F)
+                    if (lstDevInfo[iIndex].Common.Vid == 0x227F)
                     {
-                        deviceInfo = lstDevList1[iIndex];
+                        deviceInfo = lstDevInfo[iIndex];
                         retValue = true;
                     }
           
@@ -121,23 +121,23 @@ namespace BeltaRex
                 {
                     string devDescription = (string)deviceItem["Description"];                   
                     string devicedeviceID = (string)deviceItem["DeviceID"];
-                    string[] strArray1 = devicedeviceID.Split(new char[] { '\\' });
-                    if (strArray1.Length > 1)
+                    string[] deviceIdParts = devicedeviceID.Split(new char[] { '\\' });
+                    if (deviceIdParts.Length > 1)
                     {
-                        string[] strArray2 = strArray1[1].Split(new char[] { '&' });
+                        string[] vidPidParts = deviceIdParts[1].Split(new char[] { '&' });
 
-                        if (strArray2.Length > 0)
+                        if (vidPidParts.Length > 0)
                         {
-                            if (strArray2[0].StartsWith("VID"))
+                            if (vidPidParts[0].StartsWith("VID"))
                             {
-                                string[] strArray4 = strArray2[0].Split(new char[] { '_' });
-                                if (strArray4.Length > 0)
-                                    VendorID = Convert.ToUInt32(strArray4[1], 16);
-                                if (strArray2.Length > 1)
+                                string[] vidParts = vidPidParts[0].Split(new char[] { '_' });
+                                if (vidParts.Length > 0)
+                                    VendorID = Convert.ToUInt32(vidParts[1], 16);
+                                if (vidPidParts.Length > 1)
                                 {
-                                    string[] strArray5 = strArray2[1].Split(new char[] { '_' });
-                                    if (strArray5.Length > 0)
-                                        ProductID = Convert.ToUInt32(strArray5[1], 16);
+                                    string[] pidParts = vidPidParts[1].Split(new char[] { '_' });
+                                    if (pidParts.Length > 0)
+                                        ProductID = Convert.ToUInt32(pidParts[1], 16);
                                 }
 
                                 if (VendorID == VID && ProductID == PID)

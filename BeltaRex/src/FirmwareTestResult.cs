@@ -53,7 +53,7 @@ namespace BeltaRex
                     if (bPkt)
                     {
                         byte mByte = byteArr[iRByte];
-                        UInt32 Tstamping = mByte & UsbConstants.BIT(0);
+                        UInt32 uiTstrMsg = mByte & UsbConstants.BIT(0);
                         UInt32 lenMhMT = (UInt32)(mByte >> 1) & 0x7F;
                      
                         if (0 == mByte)
@@ -86,7 +86,7 @@ namespace BeltaRex
                                 lenMhMT = lenMhMT - 8;
                                 List<byte> Msg = byteArr.GetRange((iRByte + 1), ((Int32)lenMhMT+1));
                                 timerlist = byteArr.GetRange((iRByte + Msg.Count + 1), 8);                                
-								UpdateHeaderAndPayload(Msg, timerlist, Tstamping);
+								UpdateHeaderAndPayload(Msg, timerlist, uiTstrMsg);
                                 iRByte += ((Int32)lenMhMT + timerlist.Count + 1);
                             }
                             else
@@ -139,9 +139,9 @@ namespace BeltaRex
 
                     tstMsg.MsgStatus = (FwMsgStatus)uiMsgStatus;
 
-                    long backpsd = byteArr[1];
-                    long fontpsd = byteArr[2];
-                    tstMsg.Header = (UInt32)(fontpsd << 8 | backpsd);
+                    long hdrLowByte = byteArr[1];
+                    long hdrHighByte = byteArr[2];
+                    tstMsg.Header = (UInt32)(hdrHighByte << 8 | hdrLowByte);
 
                     int iIndPayd = 3;
                     for (; iIndPayd + 4 <= byteArr.Count; iIndPayd += 4)

@@ -250,41 +250,41 @@ namespace BeltaRex
         {
             uint dwCount = 0;
             uint uiSize = 0x04;
-            byte[] data = new byte[8];
-            byte[] data1 = new byte[8];
-            byte[] data2 = new byte[4];
-            byte[] data3 = new byte[4];
+            byte[] idOutBuffer = new byte[8];
+            byte[] idInBuffer = new byte[8];
+            byte[] wakeInBuffer = new byte[4];
+            byte[] wakeOutBuffer = new byte[4];
             try
             {
-                data3[0] = Release_Deep_POWER_Down;
+                wakeOutBuffer[0] = Release_Deep_POWER_Down;
 
                 FT_STATUS ftStatus = FT_STATUS.FT_OK;
 
                 /* Read ID */
-                data[0] = READ_ID;
-                data[1] = 0x00;
-                data[2] = 0x00;
-                data[3] = 0x00;		//dummy byte
+                idOutBuffer[0] = READ_ID;
+                idOutBuffer[1] = 0x00;
+                idOutBuffer[2] = 0x00;
+                idOutBuffer[3] = 0x00;		//dummy byte
 
                 for (dwCount = 0; dwCount < uiSize; dwCount++)
-                    data[4 + dwCount] = 0;
+                    idOutBuffer[4 + dwCount] = 0;
 
                 dwCount = 0;
 
                 // Use IN and OUT buffers
-                ftStatus = SPI_ReadWrite(fthandle, ref data2[0], ref data3[0], 1, ref dwCount, 0x06);
+                ftStatus = SPI_ReadWrite(fthandle, ref wakeInBuffer[0], ref wakeOutBuffer[0], 1, ref dwCount, 0x06);
                 Thread.Sleep(10);
-                ftStatus = SPI_ReadWrite(fthandle, ref data1[0], ref data[0], uiSize + 4, ref dwCount, 0x06);
+                ftStatus = SPI_ReadWrite(fthandle, ref idInBuffer[0], ref idOutBuffer[0], uiSize + 4, ref dwCount, 0x06);
                 Thread.Sleep(2);
                 for (dwCount = 0; dwCount < 8; dwCount++)
-                   Console.WriteLine("ID : " + data1[dwCount]);
+                   Console.WriteLine("ID : " + idInBuffer[dwCount]);
             }
             catch (System.Exception e)
             {
                 m_DebugLog.WriteToDebugLogger(DebugType.STATUS, "BRIVATRAUsbPDContorllerLib: FlashFPGA -> FLashReadID()" + e, null);
             }
 
-            return data1[1];
+            return idInBuffer[1];
         
         
         }
@@ -346,31 +346,31 @@ namespace BeltaRex
             try
             {
                 byte byOutBuffer = WRITE_ENABLE_CMD;
-                byte[] bytechck = new byte[2];
-                bytechck[0] = READ_STATUS_CMD;
-                bytechck[1] = 0x00;
-                byte[] chkbytedata = new byte[2];
-                chkbytedata[0] = WRITE_STATUS_CMD;
-                chkbytedata[1] = 0x00;
-                byte[] datatowrite = new byte[2];
+                byte[] readStatusCmd = new byte[2];
+                readStatusCmd[0] = READ_STATUS_CMD;
+                readStatusCmd[1] = 0x00;
+                byte[] writeStatusCmd = new byte[2];
+                writeStatusCmd[0] = WRITE_STATUS_CMD;
+                writeStatusCmd[1] = 0x00;
+                byte[] statusData = new byte[2];
                 uint tmpBytes = 0;
                 ftStatus = SPI_Write(fthandle, ref byOutBuffer, 1, ref tmpBytes, 0x06);
 
                 // Check Write Enable Bit
                 while (true)
                 {
-                    ftStatus = SPI_ReadWrite(fthandle, ref datatowrite[0], ref bytechck[0], 2, ref tmpBytes, 0x06);
-                    if ((datatowrite[1] & 0x02) == 0x02)
+                    ftStatus = SPI_ReadWrite(fthandle, ref statusData[0], ref readStatusCmd[0], 2, ref tmpBytes, 0x06);
+                    if ((statusData[1] & 0x02) == 0x02)
                         break;
                 }
                 // Write status register
-                ftStatus = SPI_Write(fthandle, ref chkbytedata[0], 2, ref tmpBytes, 0x06);
+                ftStatus = SPI_Write(fthandle, ref writeStatusCmd[0], 2, ref tmpBytes, 0x06);
 
                 // To Check Protection(Block and TB) bits
                 while (true)
                 {
-                    ftStatus = SPI_ReadWrite(fthandle, ref datatowrite[0], ref bytechck[0], 2, ref tmpBytes, 0x06);
-                    if ((datatowrite[1] & 0x1C) == 0)
+                    ftStatus = SPI_ReadWrite(fthandle, ref statusData[0], ref readStatusCmd[0], 2, ref tmpBytes, 0x06);
+                    if ((statusData[1] & 0x1C) == 0)
                         break;
                 }
 
@@ -381,8 +381,8 @@ namespace BeltaRex
                 // Check Write Enable Bit
                 while (true)
                 {
-                    ftStatus = SPI_ReadWrite(fthandle, ref datatowrite[0], ref bytechck[0], 2, ref tmpBytes, 0x06);
-                    if ((datatowrite[1] & 0x02) == 0x02)
+                    ftStatus = SPI_ReadWrite(fthandle, ref statusData[0], ref readStatusCmd[0], 2, ref tmpBytes, 0x06);
+                    if ((statusData[1] & 0x02) == 0x02)
                         break;
                 }
                 WriteBuffer[0] = CHIP_ERASE_CMD;
@@ -391,8 +391,8 @@ namespace BeltaRex
                 // Check Busy Bit
                 while (true)
                 {
-                    ftStatus = SPI_ReadWrite(fthandle, ref datatowrite[0], ref bytechck[0], 2, ref tmpBytes, 0x06);
-                    if ((datatowrite[1] & 0x01) == 0)
+                    ftStatus = SPI_ReadWrite(fthandle, ref statusData[0], ref readStatusCmd[0], 2, ref tmpBytes, 0x06);
+                    if ((statusData[1] & 0x01) == 0)
                         break;
                 }
 
@@ -412,10 +412,10 @@ namespace BeltaRex
         private FT_STATUS PAGE_PROGRAM(uint fthandle, byte[] data)
         {
             FT_STATUS ftStatus = FT_STATUS.FT_OK;
-            byte[] byChkByte = new byte[2];
-            byte[] bytechck = new byte[2];
-            bytechck[0] = READ_STATUS_CMD;
-            bytechck[1] = 0x00;
+            byte[] statusData = new byte[2];
+            byte[] readStatusCmd = new byte[2];
+            readStatusCmd[0] = READ_STATUS_CMD;
+            readStatusCmd[1] = 0x00;
             byte[] chkbytedata = new byte[10];
             byte byOutBuffer = WRITE_ENABLE_CMD;
 
@@ -433,8 +433,8 @@ namespace BeltaRex
                     // Check Busy Bit
                     while (true)
                     {
-                        ftStatus = SPI_ReadWrite(fthandle, ref byChkByte[0], ref bytechck[0], 2, ref tmpBytes, 0x06);
-                        if ((byChkByte[1] & 0x01) == 0)
+                        ftStatus = SPI_ReadWrite(fthandle, ref statusData[0], ref readStatusCmd[0], 2, ref tmpBytes, 0x06);
+                        if ((statusData[1] & 0x01) == 0)
                             break;
                     }
                     ftStatus = SPI_Write(fthandle, ref byOutBuffer, 1, ref tmpBytes, 0x06);
@@ -509,12 +509,12 @@ namespace BeltaRex
 
                         ftStatus = SPI_ReadWrite(fthandle, ref Inbuffer[0], ref Outbuffer[0], ByteCount + DATA_OFFSET, ref bytesTransferred, 0x06);
 
-                        for (int i2 = 0; i2 < 4096; i2++, k++)
+                        for (int i = 0; i < 4096; i++, k++)
                         {
                             if (k == FileData.Length)
                                 break;
 
-                            ReadBuffer_Flash[i2 + j] = Inbuffer[i2 + DATA_OFFSET];
+                            ReadBuffer_Flash[i + j] = Inbuffer[i + DATA_OFFSET];
 
                         }
                     }
