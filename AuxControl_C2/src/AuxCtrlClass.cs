@@ -640,7 +640,7 @@ namespace AuxControl_C2
                 WriteData[2] = (byte)((address & 0xff00) >> 8);
                 WriteData[3] = (byte)((address & 0xff0000) >> 16);
                 WriteData[4] = data;
-                if (!BeltaRex.BrivatraUsbLink_C2.Write_Blk(WriteData.ToArray()))
+                if (!BeltaRex.BrivatraUsbLink_C2.Write_Blk(WriteData))
                     return -1;
                 return 0;
             }
@@ -667,7 +667,7 @@ namespace AuxControl_C2
                 for (int i = 0; i < data.Length; i++)
                     WriteData[5 + i + 1] = data[i];
 
-                if (!BeltaRex.BrivatraUsbLink_C2.Write_Blk(WriteData.ToArray()))
+                if (!BeltaRex.BrivatraUsbLink_C2.Write_Blk(WriteData))
                     return -1;
 
             }
@@ -682,10 +682,8 @@ namespace AuxControl_C2
         public int ReadDCPDDPR100(uint address, ref byte value)
         {
             string str = "";
-            string valu = "";
             str = string.Format("{0:x4}", address).ToUpper();
             str = str.Substring(2, 2) + (" ") + str.Substring(0, 2);
-            valu = string.Format("{0:x2}", value).ToUpper();
             this.WriteComPort("06 72 1A " + str);
             byte[] strData = this.ReadBytes();
             if (strData == null)
@@ -755,7 +753,6 @@ namespace AuxControl_C2
                 operationStatus = fx3.WriteSPI(0xDC, 0x00, 0x00, databuffer, databuffer.Length);
                 if (!operationStatus)
                     iRetStatus = -1;
-                String strTime = "00 00";                
             }
             catch (Exception ex)
             {
@@ -788,7 +785,6 @@ namespace AuxControl_C2
                 operationStatus = fx3.WriteSPI(0xDC, 0x00, 0x00, databuffer, databuffer.Length);
                 if (!operationStatus)
                     iRetStatus = -1;
-                String strTime = "FF FF";
             }
             catch (Exception ex)
             {
@@ -806,7 +802,6 @@ namespace AuxControl_C2
             {
                 delStaUpdate("Sending HPD Pulse...");
                 Thread.Sleep(iSleepTime / 2);
-                databuffer = new byte[11];               
                 Thread.Sleep((int)iTime);
                 databuffer = new byte[11];
                 databuffer[0] = 0x00;
@@ -829,10 +824,6 @@ namespace AuxControl_C2
                 operationStatus = fx3.WriteSPI(0xDC, 0x00, 0x00, databuffer, databuffer.Length);
                 if (!operationStatus)
                     iRetStatus = -1;
-                String strTime = iTime + "";
-                if (iTime <= 16)
-                    strTime = "0" + iTime;
-                String sValue = strTime + " 00";
             }
             catch (Exception ex)
             {
@@ -867,8 +858,7 @@ namespace AuxControl_C2
                     else
                         bval = (byte)(255 - bval + 1);
                     bytearr.Add(bval);
-                    String strData = WriteData + " " + string.Format("{0:x2}", bval);
-                    m_SerialPort.Write(bytearr.ToArray(), 0, bytearr.ToArray().Length);
+                    m_SerialPort.Write(bytearr.ToArray(), 0, bytearr.Count);
                     Thread.Sleep(100);
                 }
                 else
@@ -990,7 +980,6 @@ namespace AuxControl_C2
             WriteDPCD(0x200, 0x01);
             WriteDPCD(0x201, 0x00);
 
-            String strStandard = strDPCTSVersion.Replace(".", "");
             WriteDPCD(0x260, 0x00);
 
             return 0;
@@ -1003,7 +992,6 @@ namespace AuxControl_C2
                                                 String strPostCursor2,
                                                 String strTestPattern)
         {
-            Byte strNoOfLane = 0x01;
             String strStandard = strDPCTSVersion.Replace(".", "");
             String strVoltageSwing = "0" + short.Parse(strVSwing.ToUpper().Replace("SWING", ""));
             String strPE = "0" + short.Parse(strPreEmphasis.ToUpper().Replace("PRE-EMPHASIS", ""));

@@ -220,7 +220,7 @@ namespace BeltaRex
                 if (objUsbK != null)
                     objUsbK.Free();
                 objUsbTestParams = new StmTestParameters(0x227f, 3, 00, 0x81, 1024, null, -1, 4, 64);
-                objUsbTestParams.PipeId = objUsbTestParams.PipeId | 0x80;
+                objUsbTestParams.PipeId = objUsbTestParams.PipeId | AllKConstants.USB_ENDPOINT_DIRECTION_MASK;
                 WINUSB_PIPE_INFORMATION tmpPipeInfo;
 
                 USB_INTERFACE_DESCRIPTOR ifaceDescriptor;
@@ -372,7 +372,6 @@ namespace BeltaRex
             {               
                 byte[] sendBytes;
                 int XFER_SIZE = 512;
-                uint cntBytesTransferred = 0;
                 sendBytes = new byte[XFER_SIZE];
 
                 for (int i = 0; i < buffer.Length; i++)

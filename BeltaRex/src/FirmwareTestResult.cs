@@ -82,7 +82,6 @@ namespace BeltaRex
                             List<byte> timerlist = new List<byte>();
                             if (lenMhMT + 1 <= byteArr.Count - (iRByte + 1))
                             {
-                                byte sByte = byteArr[iRByte + 1];
                                 lenMhMT = lenMhMT - 8;
                                 List<byte> Msg = byteArr.GetRange((iRByte + 1), ((Int32)lenMhMT+1));
                                 timerlist = byteArr.GetRange((iRByte + Msg.Count + 1), 8);                                

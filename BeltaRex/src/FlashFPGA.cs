@@ -170,9 +170,8 @@ namespace BeltaRex
                 {
 
                     ftStatus = FlashErase(ftHandle);
-                    int index = 0;
                     TestAddress = 0;
-                    FT_STATUS writeStatus = FlashWrite(ftHandle, 0, 0x02);
+                    FT_STATUS writeStatus = FlashWrite(ftHandle, 0, WRITE_CMD);
                     Thread.Sleep(100);
                     ftStatus = SPI_CloseChannel(ftHandle);
                     if (writeStatus != FT_STATUS.FT_OK)
@@ -181,7 +180,6 @@ namespace BeltaRex
                 else
                 {
                   
-                    bool chnagedChannelstatus = false;
                     ftStatus = SPI_CloseChannel(ftHandle);
                     ftStatus = SPI_OpenChannel(1, ref ftHandle);
                     if (ftStatus != FT_STATUS.FT_OK)
@@ -196,9 +194,8 @@ namespace BeltaRex
                     if ((iDataflash == 0x20) || (iDataflash == 0x16) || (iDataflash == 0xba))
                     {
                         ftStatus = FlashErase(ftHandle);
-                        int index = 0;
                         TestAddress = 0;
-                        FT_STATUS writeStatus = FlashWrite(ftHandle, 0, 0x02);
+                        FT_STATUS writeStatus = FlashWrite(ftHandle, 0, WRITE_CMD);
                         Thread.Sleep(100);
                         ftStatus = SPI_CloseChannel(ftHandle);
                         if (writeStatus != FT_STATUS.FT_OK)
@@ -416,7 +413,6 @@ namespace BeltaRex
             byte[] readStatusCmd = new byte[2];
             readStatusCmd[0] = READ_STATUS_CMD;
             readStatusCmd[1] = 0x00;
-            byte[] chkbytedata = new byte[10];
             byte byOutBuffer = WRITE_ENABLE_CMD;
 
             bool status = false;
