@@ -111,9 +111,9 @@ namespace BeltaRex
         Sink,
         Source,
         DRP,
-        CableTester,              //assign2
+        CableTester,
 
-        PHY_RESET,             //assign2
+        PHY_RESET,
         CABLE_RESET,
         HARD_RESET,
         SOFT_RESET,
@@ -160,7 +160,7 @@ namespace BeltaRex
         //================================================================================
         // CC2 VCONN
         //================================================================================
-        VCONN_TO_CC2,       //assign2
+        VCONN_TO_CC2,
         Disable_VCONN_CC2,
 
         //================================================================================
@@ -169,11 +169,11 @@ namespace BeltaRex
         ERROR_Clear,
         ERROR_CRC_Before_Encode,
         ERROR_CRC_After_Encode,
-        ERROR_Payload_Before_Encode,           //assign2
+        ERROR_Payload_Before_Encode,
         ERROR_Payload_After_Encode,
         ERROR_CRC_ResSymb_Enable,
 
-        VDMConfig_TesterSrc_Default_NAK,        //assign2
+        VDMConfig_TesterSrc_Default_NAK,
         VDMConfig_TesterSrc_ACK,
 
         BRIVATRA_USB_LINK_RESET,
@@ -651,36 +651,36 @@ namespace BeltaRex
         OCP_Event,
         OTP_Event,
         OVP_Event,
-        Mode,                   //RevDat31
-        Battery_Cap_Ref,       //RevDat32
-        Battery_Status_Ref,     //RevDat33
-        Battery_Design_capacity, //RevDat34
-        Battery_Last_FullCharge_capacity,   //RevDat35
-        Battery_Type,           //RevDat36
-        Manufacturer_info_Target,   //RevDat37
-        Manufacturer_info_Ref,      //RevDat38
-        Manufacturer_String,        //RevDat39
-        Security_Req_Data_Block,    //RevDat40
-        Security_Resp_Data_Block,   //RevDat41
-        Firmware_Update_Req_Data_Block, //RevDat42
-        Firmware_Update_Resp_Data_Block,    //RevDat43
-        Output_Voltage, //RevDat44
-        Output_Current,    //RevDat45
-        Real_time_Flags,   //RevDat46
-        Country_Code,      //RevDat47
-        Country_Specific_Data,  //RevDat48
-        VDO_Version,           //RevDat49
-        Max_VBUS_Voltage,      //RevDat50
-        Invalid_Battery_ref,   //RevDat51
-        Overcurrent,    //RevDat52
-        OverVoltage,   //RevDat53
-        UnderVoltage,  //RevDat54
-        Charger_Status,    //RevDat55
-        Charger_Case_Temp,    //RevDat56
-        Charger_Conn_Temp,    //RevDat57
-        Major_Version,      //RevDat58
-        Minor_Version,      //RevDat59
-        Charger_Type, //RevDat60
+        Mode,
+        Battery_Cap_Ref,
+        Battery_Status_Ref,
+        Battery_Design_capacity,
+        Battery_Last_FullCharge_capacity,
+        Battery_Type,
+        Manufacturer_info_Target,
+        Manufacturer_info_Ref,
+        Manufacturer_String,
+        Security_Req_Data_Block,
+        Security_Resp_Data_Block,
+        Firmware_Update_Req_Data_Block,
+        Firmware_Update_Resp_Data_Block,
+        Output_Voltage,
+        Output_Current,
+        Real_time_Flags,
+        Country_Code,
+        Country_Specific_Data,
+        VDO_Version,
+        Max_VBUS_Voltage,
+        Invalid_Battery_ref,
+        Overcurrent,
+        OverVoltage,
+        UnderVoltage,
+        Charger_Status,
+        Charger_Case_Temp,
+        Charger_Conn_Temp,
+        Major_Version,
+        Minor_Version,
+        Charger_Type,
         CMD0,
         CMD1,
         Reserved,
@@ -918,7 +918,6 @@ namespace BeltaRex
     //<enum name="Usb_reg_code">
     public enum USbRegCode
     {
-        /*Assign 2 Code */
         ASSIGN_REQUEST_PKT = 0xD7,
         SET_SINK_CAP = 0xD9,
         SET_SRC_CAP = 0XF0,
